@@ -11,7 +11,7 @@ using WindowsUI.Scripting;
 
 internal partial class Module1
 {
-    [DllImport("", EntryPoint="", CallingConvention=CallingConvention.Cdecl, SetLastError=true), SuppressUnmanagedCodeSecurity]
+    [DllImport("msvcrt", EntryPoint="free", CallingConvention=CallingConvention.Cdecl, SetLastError=true), SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void delete(void* pointer);
 
     internal static unsafe void delete( void* pointer, void* placement ) {

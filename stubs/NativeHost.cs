@@ -1,0 +1,261 @@
+// STAND-IN for the native (C++/MFC) host side that loads this library: the gcroot handle slots, the MFC,
+// std and msclr types, the native windows and models, and the native functions that Module1 calls. On the
+// real program these come from the host's own C++ code; here they are plain unmanaged structs and functions
+// over the process heap, so that Module1 runs under Mono. Not part of the product.
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+#pragma warning disable 169 // the slots are read and written through pointers only
+
+// gcroot<T> slots: a GCHandle kept in 8 native bytes.
+public struct ContextHandle { long slot; }
+public struct SocketHandle { long slot; }
+public struct RegistryKeyHandle { long slot; }
+public struct LibraryHandle { long slot; }
+public struct ResourceHandle { long slot; }
+public struct ModuleHandle { long slot; }
+public struct AccelHandle { long slot; }
+public struct ThreadHandle { long slot; }
+public struct TimerHandle { long slot; }
+public struct ServiceHandle { long slot; }
+public struct ThemeHandle { long slot; }
+public struct ObjectHandle { long slot; }
+public struct SurfaceHandle { long slot; }
+public struct LayerHandle { long slot; }
+public struct BufferHandle { long slot; }
+public struct QueueHandle { long slot; }
+public struct TransformHandle { long slot; }
+public struct ColorHandle { long slot; }
+public struct StreamHandle { long slot; }
+public struct DeviceContextHandle { long slot; }
+public struct SemaphoreHandle { long slot; }
+public struct MutexHandle { long slot; }
+public struct EventHandle { long slot; }
+public struct PipeHandle { long slot; }
+public struct FileHandle { long slot; }
+public struct DirectoryHandle { long slot; }
+public struct SecurityHandle { long slot; }
+public struct PolicyHandle { long slot; }
+public struct NodeHandle { long slot; }
+public struct TokenHandle { long slot; }
+public struct SchemaHandle { long slot; }
+
+// Native command objects: the slot holds the command's heap block until it is released.
+public unsafe struct WorkspaceCommandHandle { public void* command; }
+public unsafe struct ProcessCommandHandle { public void* command; }
+public unsafe struct ApplyCommandHandle { public void* command; }
+public unsafe struct RunCommandHandle { public void* command; }
+public unsafe struct UpdateCommandHandle { public void* command; }
+public unsafe struct ExecuteCommandHandle { public void* command; }
+public unsafe struct FinishCommandHandle { public void* command; }
+
+// MFC
+public struct HWND__ { int unused; }
+public struct CObject { }
+public struct CDataExchange { }
+public struct CDumpContext { }
+public struct CArchive { }
+public unsafe struct CRuntimeClass
+{
+    public sbyte* m_lpszClassName;
+    public int m_nObjectSize;
+    public CRuntimeClass* m_pBaseClass;
+}
+public unsafe struct NativeMessageMap
+{
+    public NativeMessageMap* pBaseMap;
+    public void* lpEntries;
+}
+public unsafe struct CWnd
+{
+    public HWND__* m_hWnd;
+    public uint m_dwStyle;
+
+    private static readonly Dictionary<IntPtr, IntPtr> handleMap = new Dictionary<IntPtr, IntPtr>();
+
+    // The CWnd attached to a window handle; a new one is attached the first time a handle is asked for.
+    public static CWnd* FromHandle( HWND__* hWnd ) {
+        if (hWnd == null)
+            return null;
+        lock (handleMap) {
+            IntPtr wnd;
+            if (!handleMap.TryGetValue((IntPtr) hWnd, out wnd)) {
+                wnd = Marshal.AllocHGlobal(sizeof(CWnd));
+                *(CWnd*) wnd = new CWnd { m_hWnd = hWnd };
+                handleMap[(IntPtr) hWnd] = wnd;
+            }
+            return (CWnd*) wnd;
+        }
+    }
+
+    public uint GetStyle() {
+        return m_dwStyle;
+    }
+
+    // Returns nonzero when the window was disabled before the call.
+    public int EnableWindow( int bEnable ) {
+        const uint WS_DISABLED = 0x08000000;
+        int wasDisabled = (m_dwStyle & WS_DISABLED) != 0 ? 1 : 0;
+        m_dwStyle = bEnable != 0 ? m_dwStyle & ~WS_DISABLED : m_dwStyle | WS_DISABLED;
+        return wasDisabled;
+    }
+}
+public struct WPFCEditCtl { public CWnd Base; }
+public struct WPFCListCtrl
+{
+    public CWnd Base;
+    public int m_nEnsuredVisible;
+
+    public enum CURSOR4LISTVIEW { ICON_NORMAL, ICON_DRAGGERDROP }
+
+    public int EnsureVisible( int nItem ) {
+        m_nEnsuredVisible = nItem;
+        return 1;
+    }
+}
+
+// std and msclr
+namespace std
+{
+    public unsafe struct ab { public void* data; public long size; }
+    public struct _Ignore { }
+    public unsafe struct bn { public void* data; public long size; }
+    public unsafe struct cn { public void* data; public long size; }
+    public unsafe struct cq { public void* data; public long size; }
+    public unsafe struct cr { public void* data; public long size; }
+    public unsafe struct cg { public void* data; public long size; }
+    public unsafe struct ct { public void* data; public long size; }
+    public unsafe struct cz { public void* data; public long size; }
+}
+namespace msclr.interop.details
+{
+    public unsafe struct bp { public void* native; }
+}
+
+// The native windows and their models
+public unsafe struct InteropWindow { public HWND__* m_hWnd; }
+public struct ScriptingInteropWindow { public InteropWindow Base; }
+public struct CalcInteropWindow { public InteropWindow Base; }
+public struct InteropWnd { public CWnd Base; }
+public struct ChangeFolderWnd { public InteropWnd Base; }
+public struct CloudResetPasswordWnd { public InteropWnd Base; }
+public struct CumulusUploadWnd { public InteropWnd Base; }
+public struct ServerUploadWnd { public InteropWnd Base; }
+public struct CameraStillOptionsInteropWnd { public InteropWnd Base; }
+public struct CameraVideoOptionsInteropWnd { public InteropWnd Base; }
+public struct MicrophoneOptionsInteropWnd { public InteropWnd Base; }
+public struct BarCodeOptionsInteropWnd { public InteropWnd Base; }
+public struct SignatureOptionsInteropWnd { public InteropWnd Base; }
+public struct DotControlSetupInteropWnd { public InteropWnd Base; }
+public struct EARNewPasswordWnd { public InteropWnd Base; }
+public struct EAROpenWnd { public InteropWnd Base; }
+public struct FieldPickerWnd { public InteropWnd Base; }
+public struct HostedTagAlertWnd { public InteropWnd Base; }
+public struct LayoutBuilderWnd { public InteropWnd Base; }
+public struct OpenCloudWnd { public InteropWnd Base; }
+public struct SpecifyRefreshObjectDlgInteropWnd { public InteropWnd Base; }
+public struct IServerFolderNativeModel { }
+public struct ICloudResetPasswordNativeModel { }
+public struct IUploadNativeModel { }
+public struct IDeviceOptionsNativeModelWrapper { }
+public struct IDotControlSetupNativeModelWrapper { }
+public struct IEARNewPasswordNativeModel { }
+public struct IEAROpenNativeModel { }
+public struct IFieldPickerMixedModel { }
+public struct IClearTagNativeSetter { }
+public struct ILayoutBuilderNativeModel { }
+public struct IOpenCloudNativeModel { }
+public struct ISpecifyRefreshObjectDlgNativeModelWrapper { }
+public struct INativeEventHandler { }
+public struct HUDNotificationSubjectInterop { }
+public struct CAppServices { }
+public struct NETFramework { }
+
+// The native functions that Module1 calls.
+internal partial class Module1
+{
+    private static readonly Dictionary<string, IntPtr> statics = new Dictionary<string, IntPtr>();
+
+    // One static native object per name, made on first use, as the host's own statics are.
+    private static unsafe T* NativeStatic<T>( string name, Action<IntPtr> init ) where T : unmanaged {
+        lock (statics) {
+            IntPtr block;
+            if (!statics.TryGetValue(name, out block)) {
+                block = Marshal.AllocHGlobal(sizeof(T));
+                *(T*) block = default(T);
+                init(block);
+                statics[name] = block;
+            }
+            return (T*) block;
+        }
+    }
+
+    private static unsafe CRuntimeClass* RuntimeClass( string className, int objectSize, CRuntimeClass* baseClass ) {
+        return NativeStatic<CRuntimeClass>(className, block => {
+            CRuntimeClass* runtimeClass = (CRuntimeClass*) block;
+            runtimeClass->m_lpszClassName = (sbyte*) Marshal.StringToHGlobalAnsi(className);
+            runtimeClass->m_nObjectSize = objectSize;
+            runtimeClass->m_pBaseClass = baseClass;
+        });
+    }
+
+    private static unsafe NativeMessageMap* MessageMap( string windowClass, NativeMessageMap* baseMap ) {
+        return NativeStatic<NativeMessageMap>(windowClass + "::messageMap",
+            block => ((NativeMessageMap*) block)->pBaseMap = baseMap);
+    }
+
+    internal static unsafe CRuntimeClass* izi() { return RuntimeClass("CWnd", sizeof(CWnd), null); }
+    internal static unsafe CRuntimeClass* hir() { return RuntimeClass("InteropWnd", sizeof(InteropWnd), izi()); }
+
+    internal static unsafe NativeMessageMap* hiu() { return MessageMap("InteropWnd", null); }
+    internal static unsafe NativeMessageMap* gxh() { return MessageMap("ChangeFolderWnd", hiu()); }
+    internal static unsafe NativeMessageMap* gym() { return MessageMap("CloudResetPasswordWnd", hiu()); }
+    internal static unsafe NativeMessageMap* gzp() { return MessageMap("CumulusUploadWnd", hiu()); }
+    internal static unsafe NativeMessageMap* hbe() { return MessageMap("CameraStillOptionsInteropWnd", hiu()); }
+    internal static unsafe NativeMessageMap* hbm() { return MessageMap("CameraVideoOptionsInteropWnd", hiu()); }
+    internal static unsafe NativeMessageMap* hbu() { return MessageMap("MicrophoneOptionsInteropWnd", hiu()); }
+    internal static unsafe NativeMessageMap* hcc() { return MessageMap("BarCodeOptionsInteropWnd", hiu()); }
+    internal static unsafe NativeMessageMap* hck() { return MessageMap("SignatureOptionsInteropWnd", hiu()); }
+    internal static unsafe NativeMessageMap* hdy() { return MessageMap("DotControlSetupInteropWnd", hiu()); }
+    internal static unsafe NativeMessageMap* hen() { return MessageMap("EARNewPasswordWnd", hiu()); }
+    internal static unsafe NativeMessageMap* hfb() { return MessageMap("EAROpenWnd", hiu()); }
+    internal static unsafe NativeMessageMap* hfv() { return MessageMap("FieldPickerWnd", hiu()); }
+    internal static unsafe NativeMessageMap* hgx() { return MessageMap("HostedTagAlertWnd", hiu()); }
+    internal static unsafe NativeMessageMap* hjn() { return MessageMap("LayoutBuilderWnd", hiu()); }
+    internal static unsafe NativeMessageMap* hlf() { return MessageMap("OpenCloudWnd", hiu()); }
+    internal static unsafe NativeMessageMap* hov() { return MessageMap("ServerUploadWnd", hiu()); }
+    internal static unsafe NativeMessageMap* hqr() { return MessageMap("SpecifyRefreshObjectDlgInteropWnd", hiu()); }
+
+    internal static unsafe long him( InteropWindow* window ) { return (long) window->m_hWnd; }
+
+    // Frees a native block and clears the pointer that held it.
+    private static unsafe void FreeNative( void** block ) {
+        Marshal.FreeHGlobal((IntPtr) (*block));
+        *block = null;
+    }
+
+    internal static unsafe void ive( void* native ) { Marshal.FreeHGlobal((IntPtr) native); }
+
+    internal static unsafe void hmp( WorkspaceCommandHandle* command ) { FreeNative(&command->command); }
+    internal static unsafe void hnp( ProcessCommandHandle* command ) { FreeNative(&command->command); }
+    internal static unsafe void hnq( ApplyCommandHandle* command ) { FreeNative(&command->command); }
+    internal static unsafe void hnr( RunCommandHandle* command ) { FreeNative(&command->command); }
+    internal static unsafe void hnu( UpdateCommandHandle* command ) { FreeNative(&command->command); }
+    internal static unsafe void hnv( ExecuteCommandHandle* command ) { FreeNative(&command->command); }
+    internal static unsafe void hnw( FinishCommandHandle* command ) { FreeNative(&command->command); }
+
+    // std::string's tidy: drops the buffer when it was built, and sets the new size.
+    internal static unsafe void grt( std.ab* value, bool built, int newSize ) {
+        if (built && value->data != null)
+            FreeNative(&value->data);
+        value->size = newSize;
+    }
+
+    internal static unsafe void gub( std.bn* value ) { FreeNative(&value->data); value->size = 0; }
+    internal static unsafe void guc( std.cn* value ) { FreeNative(&value->data); value->size = 0; }
+    internal static unsafe void guf( std.cq* value ) { FreeNative(&value->data); value->size = 0; }
+    internal static unsafe void gug( std.cr* value ) { FreeNative(&value->data); value->size = 0; }
+    internal static unsafe void guj( std.cg* value ) { FreeNative(&value->data); value->size = 0; }
+    internal static unsafe void guo( std.cz* value ) { FreeNative(&value->data); value->size = 0; }
+}
