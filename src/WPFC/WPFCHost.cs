@@ -17,7 +17,7 @@ public class WPFCTextBox : System.Windows.Controls.TextBox
 {
 	public WPFCTextBox() { }
 
-	public static unsafe Dictionary<TextBox, SelectionHighlightAdorner> dictHighlightAdorner = null;
+	public static unsafe Dictionary<TextBox, SelectionHighlightAdorner> dictHighlightAdorner = new Dictionary<TextBox, SelectionHighlightAdorner>();
 
 	// event handlers
 
@@ -273,6 +273,17 @@ public partial class WPFCHwndHost : System.Windows.Interop.HwndHost
 		mInitFocus = value;
 	}
 	
+	protected override unsafe HandleRef BuildWindowCore(HandleRef hwndParent)
+	{
+		mHostHwnd = WPFCHelper.CreateWindowExW(0, "Static", "", 0x52000000, 0, 0, 0, 0, hwndParent.Handle, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero); // WS_CHILD | WS_VISIBLE | WS_CLIPCHILDREN
+
+		// show and focus once the dispatcher has laid out the host
+		DispatcherTimer timer = new DispatcherTimer();
+		timer.Tick += OnTimer;
+		timer.Start();
+		return new HandleRef(this, (IntPtr)mHostHwnd);
+	}
+
 	protected override unsafe void DestroyWindowCore(HandleRef hwnd)
 	{
 		WPFCHelper.DestroyWindow(mHostHwnd);
@@ -312,6 +323,7 @@ public partial class WPFCControlHwndHost : WPFCHwndHost
 	// Controls
 	protected unsafe HWND__* mControlHwnd;
 	protected unsafe HWND__* mControlParent;
+	private static readonly HashSet<IntPtr> hostedControls = new HashSet<IntPtr>();
 
 	// -------------------------------------------------------------------------
 	public unsafe WPFCControlHwndHost(FrameworkElement element) : base(element)
@@ -359,6 +371,12 @@ public partial class WPFCControlHwndHost : WPFCHwndHost
 	}
 	// -------------------------------------------------------------------------
 
+	public static unsafe int IsHostedControl(CWnd* pWnd)
+	{
+		return pWnd != null && hostedControls.Contains((IntPtr)pWnd->m_hWnd) ? 1 : 0;
+	}
+	// -------------------------------------------------------------------------
+
 	// -------------------------------------------------------------------------
 	public unsafe void OnClick(object sender, RoutedEventArgs e)
 	{
@@ -371,8 +389,21 @@ public partial class WPFCControlHwndHost : WPFCHwndHost
 	}
 	// -------------------------------------------------------------------------
 
-	protected override void DestroyWindowCore(HandleRef hwnd)
+	protected override unsafe HandleRef BuildWindowCore(HandleRef hwndParent)
 	{
+		HandleRef host = base.BuildWindowCore(hwndParent);
+		// the control moves into the host window, which forwards its notifications to the former parent
+		mControlParent = WPFCHelper.GetParent(mControlHwnd);
+		WPFCHelper.SetParent(mControlHwnd, mHostHwnd);
+		hostedControls.Add((IntPtr)mControlHwnd);
+		return host;
+	}
+	// -------------------------------------------------------------------------
+
+	protected override unsafe void DestroyWindowCore(HandleRef hwnd)
+	{
+		hostedControls.Remove((IntPtr)mControlHwnd);
+		WPFCHelper.SetParent(mControlHwnd, mControlParent); // the control outlives its host
 		base.DestroyWindowCore(hwnd);
 	}
 	// -------------------------------------------------------------------------

@@ -15,6 +15,7 @@ namespace WPFC
     public partial class WPFCListView : ListView
     {
         private const uint WM_SIZE = 0x0005;
+        private const uint LBN_SELCHANGE = 1;
 
         public WPFCListView()
             : base()
@@ -66,6 +67,40 @@ namespace WPFC
                     RemoveDragFeedbackSeparator((ListView)sender);
                 }
             }
+        }
+
+        /// <summary>
+        /// Forwards the change to the native window the way the list box does: WM_COMMAND with the
+        /// control ID in the low word and LBN_SELCHANGE in the high word.
+        /// </summary>
+        public unsafe static void OnSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            (WPFCHelper.GetWindow(sender) as WPFCWindow).DispatchMessage((uint)WM.COMMAND, (uint)(ushort)WPFCHelper.GetObjectID(sender) | (LBN_SELCHANGE << 16), WPFCHelper.GetObjectHwnd(sender), false, sender);
+        }
+
+        /// <summary>
+        /// A press on a row's drag icon starts the row drag: the pressed row becomes the move's source,
+        /// the cursor turns to the drag cursor and the drag separator shows where the rows would go.
+        /// </summary>
+        public static void OnMouseLeftButtonDownImage(object sender, MouseButtonEventArgs e)
+        {
+            Image img = sender as Image;
+            ListViewItem lvitem = img.FindJustVisualParent<ListViewItem>();
+            ListView lview = WPFCHelper.FindVisualParent<ListView>(img);
+            if (lvitem != null && lview != null && IsDragIcon(img))
+            {
+                ListViewRowData.MovingSrcRow = lview.ItemContainerGenerator.IndexFromContainer(lvitem);
+                lview.Cursor = lview.SetCursorId(WPFCListCtrl.CURSOR4LISTVIEW.ICON_DRAGGERDROP);
+                CreateDragFeedbackSeparator(lview);
+            }
+        }
+
+        /// <summary>
+        /// The row template names its drag icon "DragIcon".
+        /// </summary>
+        private static bool IsDragIcon(Image img)
+        {
+            return img.Name == "DragIcon";
         }
 
         public static void OnMouseEnterImage(object sender, MouseEventArgs e)

@@ -11,6 +11,8 @@ namespace WPFC
     using System.Collections.Generic;   // Dictionary
     using System.Windows.Data;
     using System.Globalization;
+    using System.Runtime.InteropServices;
+    using System.Windows.Interop;
 
     /// <summary>
     /// Ties a column index and an extra value to a list view. ImageBytesConverter receives this as
@@ -47,6 +49,17 @@ namespace WPFC
         public int GetExParam()
         {
             return mExParam;
+        }
+
+        /// <summary>
+        /// The extra value names the native list's image list that the column's images come from
+        /// (LVSIL_*). The breakpoint column shows the items' state images.
+        /// </summary>
+        internal const int LVSIL_STATE = 2;
+
+        public bool IsBreakpointColumn()
+        {
+            return mExParam == LVSIL_STATE;
         }
 
         public virtual event PropertyChangedEventHandler PropertyChanged;
@@ -186,6 +199,90 @@ namespace WPFC
         public void SetCellText(int nRow, int nCol, String text)
         {
             SetCellText(nRow, nCol, text, true);
+        }
+
+        public void SetCellText(int nRow, int nCol, String text, bool notify)
+        {
+            mCellText[nCol] = text;
+            if (notify)
+            {
+                NotifyPropertyChanged("CellText");
+            }
+        }
+
+        /// <summary>
+        /// The row whose data shows at displayed row nRow while a move from MovingSrcRow to MovingDstRow
+        /// is recorded: the moved row shows at its destination and the rows between shift by one.
+        /// </summary>
+        public static int GetDisplayRowIndex(ListView lview, int nRow, int nCol)
+        {
+            int src = moving_detection_src_row, dst = moving_detection_dst_row;
+            int row = nRow;
+            if (src != -1 && dst != -1)
+            {
+                if (nRow == dst)
+                    row = src;
+                else if (src < dst && nRow >= src && nRow < dst)
+                    row = nRow + 1;
+                else if (dst < src && nRow > dst && nRow <= src)
+                    row = nRow - 1;
+            }
+            return row < lview.Items.Count ? row : nRow;
+        }
+
+        private const uint LVM_GETIMAGELIST = 0x1002;
+        private const uint LVM_GETITEMSTATE = 0x102C;
+        private const uint LVM_GETITEMW = 0x104B;
+        private const uint LVIF_IMAGE = 0x0002;
+        private const uint LVIS_CUT = 0x0004;
+        private const uint LVIS_STATEIMAGEMASK = 0xF000;
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct LVITEMW
+        {
+            public uint mask; public int iItem; public int iSubItem; public uint state; public uint stateMask;
+            public IntPtr pszText; public int cchTextMax; public int iImage; public IntPtr lParam; public int iIndent;
+            public int iGroupId; public uint cColumns; public IntPtr puColumns; public IntPtr piColFmt; public int iGroup;
+        }
+
+        [DllImport("comctl32.dll")]
+        private static extern IntPtr ImageList_GetIcon(IntPtr himl, int i, uint flags);
+
+        /// <summary>
+        /// Gray rows are the native list's cut items (LVIS_CUT), which a list control draws grayed.
+        /// </summary>
+        public unsafe bool IsItemInGray(int nRow, int nCol)
+        {
+            return (WPFCLibNet.SendMessageW(WPFCHelper.GetObjectHwnd(mListView), LVM_GETITEMSTATE, (ulong)nRow, LVIS_CUT) & LVIS_CUT) != 0;
+        }
+
+        /// <summary>
+        /// The cell's image from the native list's image list that exParam names: the item's state image
+        /// for the state list, else the cell's own image. Null when the cell has none.
+        /// </summary>
+        public unsafe Image GetCellImage(int nRow, int nCol, int exParam)
+        {
+            HWND__* hWnd = WPFCHelper.GetObjectHwnd(mListView);
+            int index;
+            if (exParam == ListViewColumnData.LVSIL_STATE)
+            {
+                index = (int)((WPFCLibNet.SendMessageW(hWnd, LVM_GETITEMSTATE, (ulong)nRow, LVIS_STATEIMAGEMASK) & LVIS_STATEIMAGEMASK) >> 12) - 1;
+            }
+            else
+            {
+                LVITEMW item = new LVITEMW { mask = LVIF_IMAGE, iItem = nRow, iSubItem = nCol, iImage = -1 };
+                WPFCLibNet.SendMessageW(hWnd, LVM_GETITEMW, 0, (long)&item);
+                index = item.iImage;
+            }
+            IntPtr hIcon = index < 0 ? IntPtr.Zero : ImageList_GetIcon((IntPtr)WPFCLibNet.SendMessageW(hWnd, LVM_GETIMAGELIST, (ulong)exParam, 0), index, 0);
+            if (hIcon == IntPtr.Zero)
+            {
+                return null;
+            }
+            Image img = new Image();
+            img.Source = Imaging.CreateBitmapSourceFromHIcon(hIcon, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            WPFCHelper.DestroyIcon(hIcon);
+            return img;
         }
 
         /// <summary>
