@@ -186,7 +186,7 @@ public class WPFCTextBox : System.Windows.Controls.TextBox
 		}
 		else
 		{
-			if(pBox.Background != null)
+			if(pBox.Background is ImageBrush)
 			{
 				// reset the padding back only if we had left it (not always reset this, for the padding never set by us while user set it from resource)
 				if(pBox.Padding.Right >= 16)
@@ -200,7 +200,7 @@ public class WPFCTextBox : System.Windows.Controls.TextBox
 		{
 			// special for phantom demo
 			Grid pGrid = WPFCHelper.FindVisualParent(pBox, typeof(Grid)) as Grid;
-			if (pGrid != null && pGrid.Tag == "PhantomGrid")
+			if (pGrid != null && pGrid.Tag as string == "PhantomGrid")
 			{
 				pGrid.Background = SystemColors.WindowBrush;
 			}

@@ -345,7 +345,7 @@ namespace WPFC
                     // The image is re-encoded as JPEG and loaded from a fresh stream over a copy
                     // of the bytes, so closing the encoder stream does not affect the BitmapImage.
                     // JPEG carries no transparency.
-                    if (colParam.IsBreakpointColumn() || img.Source.GetType() == typeof(BitmapSource))
+                    if (colParam.IsBreakpointColumn() || (img.Source is BitmapSource && !(img.Source is System.Windows.Interop.InteropBitmap)))
                     {
                         BitmapSource bitmapSource = (BitmapSource)img.Source;
                         JpegBitmapEncoder encoder = new JpegBitmapEncoder();
