@@ -9,7 +9,7 @@ internal static unsafe class Program
 {
     private static void Main(string[] args)
     {
-        d.ModuleUninitializer._ModuleUninitializer.AddHandler((sender, e) => Console.WriteLine("uninitializer: module released at exit"));
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler((sender, e) => Console.WriteLine("uninitializer: module released at exit"));
 
         Module1.SetThreadCulture(args.Length > 0 ? int.Parse(args[0]) : 0);
         Console.WriteLine("culture: " + Thread.CurrentThread.CurrentUICulture.Name);

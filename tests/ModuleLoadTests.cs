@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
-using d;
+using CrtImplementationDetails;
 using Xunit;
 
 public class ModuleLoadTests
@@ -12,7 +12,7 @@ public class ModuleLoadTests
         var error = new ModuleLoadExceptionHandlerException("load failed", new InvalidOperationException("primary"), new ArgumentException("nested"));
         string report = error.ToString();
 
-        Assert.StartsWith("\nd.ModuleLoadExceptionHandlerException: load failed\n--- Start of primary exception ---\nSystem.InvalidOperationException: primary", report);
+        Assert.StartsWith("\nCrtImplementationDetails.ModuleLoadExceptionHandlerException: load failed\n--- Start of primary exception ---\nSystem.InvalidOperationException: primary", report);
         Assert.Contains("--- Start of nested exception ---\nSystem.ArgumentException: nested", report);
         Assert.EndsWith("--- End of nested exception ---\n", report);
     }
