@@ -18,11 +18,11 @@ internal static unsafe class Program
         Module1.SetInteropAppServices(&services);
         Console.WriteLine("app services: " + FMWindow.appKeyGetter.GetType().Name);
 
-        ServiceHandle handle;
-        Module1.InitServiceHandle(&handle);
-        Module1.AssignServiceHandle(&handle, new LayoutBuilderUI());
+        LayoutBuilderHandle handle;
+        Module1.InitLayoutBuilderHandle(&handle);
+        Module1.AssignLayoutBuilderHandle(&handle, new LayoutBuilderUI());
         Console.WriteLine("dialog in native handle: " + Module1.GetLayoutBuilderUI(&handle).GetType().Name);
-        Module1.FreeServiceHandle(&handle);
+        Module1.FreeLayoutBuilderHandle(&handle);
         Console.WriteLine("handle freed: " + (*(long*) &handle == 0));
 
         NativeMessageMap* map = Module1.GetChangeFolderMessageMap(null);

@@ -12,7 +12,7 @@ using WindowsUI.Scripting;
 internal partial class Module1
 {
 	[SecuritySafeCritical]
-	internal unsafe static WPFSignatureOptionsDialog GetSignatureOptionsDialog([In] SchemaHandle* root)
+	internal unsafe static WPFSignatureOptionsDialog GetSignatureOptionsDialog([In] SignatureOptionsHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -20,7 +20,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static WPFSignatureOptionsDialog ToSignatureOptionsDialog([In] SchemaHandle* root)
+	internal unsafe static WPFSignatureOptionsDialog ToSignatureOptionsDialog([In] SignatureOptionsHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -44,7 +44,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static ContextHandle* InitContextHandle([In][Out] ContextHandle* root)
+	internal unsafe static DotControlSetupHandle* InitDotControlSetupHandle([In][Out] DotControlSetupHandle* root)
 	{
 		IntPtr allocated = (IntPtr)GCHandle.Alloc(null);
 		*(long*)root = (long)allocated.ToPointer();
@@ -53,7 +53,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void FreeContextHandle([In] ContextHandle* root)
+	internal unsafe static void FreeDotControlSetupHandle([In] DotControlSetupHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -63,7 +63,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static ContextHandle* AssignContextHandle([In][Out] ContextHandle* root, [In] WPFDotControlSetupDialog value)
+	internal unsafe static DotControlSetupHandle* AssignDotControlSetupHandle([In][Out] DotControlSetupHandle* root, [In] WPFDotControlSetupDialog value)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -72,7 +72,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static WPFDotControlSetupDialog GetDotControlSetupDialog([In] ContextHandle* root)
+	internal unsafe static WPFDotControlSetupDialog GetDotControlSetupDialog([In] DotControlSetupHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -80,7 +80,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static WPFDotControlSetupDialog ToDotControlSetupDialog([In] ContextHandle* root)
+	internal unsafe static WPFDotControlSetupDialog ToDotControlSetupDialog([In] DotControlSetupHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -104,7 +104,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static SocketHandle* InitSocketHandle([In][Out] SocketHandle* root)
+	internal unsafe static EarNewPasswordHandle* InitEarNewPasswordHandle([In][Out] EarNewPasswordHandle* root)
 	{
 		IntPtr allocated = (IntPtr)GCHandle.Alloc(null);
 		*(long*)root = (long)allocated.ToPointer();
@@ -113,7 +113,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void FreeSocketHandle([In] SocketHandle* root)
+	internal unsafe static void FreeEarNewPasswordHandle([In] EarNewPasswordHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -123,7 +123,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static SocketHandle* AssignSocketHandle([In][Out] SocketHandle* root, [In] EARNewPasswordUI value)
+	internal unsafe static EarNewPasswordHandle* AssignEarNewPasswordHandle([In][Out] EarNewPasswordHandle* root, [In] EARNewPasswordUI value)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -132,7 +132,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static EARNewPasswordUI GetEarNewPasswordUI([In] SocketHandle* root)
+	internal unsafe static EARNewPasswordUI GetEarNewPasswordUI([In] EarNewPasswordHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -156,7 +156,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static RegistryKeyHandle* InitRegistryKeyHandle([In][Out] RegistryKeyHandle* root)
+	internal unsafe static EarOpenHandle* InitEarOpenHandle([In][Out] EarOpenHandle* root)
 	{
 		IntPtr allocated = (IntPtr)GCHandle.Alloc(null);
 		*(long*)root = (long)allocated.ToPointer();
@@ -165,7 +165,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void FreeRegistryKeyHandle([In] RegistryKeyHandle* root)
+	internal unsafe static void FreeEarOpenHandle([In] EarOpenHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -175,7 +175,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static RegistryKeyHandle* AssignRegistryKeyHandle([In][Out] RegistryKeyHandle* root, [In] EAROpenUI value)
+	internal unsafe static EarOpenHandle* AssignEarOpenHandle([In][Out] EarOpenHandle* root, [In] EAROpenUI value)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -184,7 +184,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static EAROpenUI GetEarOpenUI([In] RegistryKeyHandle* root)
+	internal unsafe static EAROpenUI GetEarOpenUI([In] EarOpenHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -208,7 +208,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static LibraryHandle* InitLibraryHandle([In][Out] LibraryHandle* root)
+	internal unsafe static FieldPickerHandle* InitFieldPickerHandle([In][Out] FieldPickerHandle* root)
 	{
 		IntPtr allocated = (IntPtr)GCHandle.Alloc(null);
 		*(long*)root = (long)allocated.ToPointer();
@@ -217,7 +217,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void FreeLibraryHandle([In] LibraryHandle* root)
+	internal unsafe static void FreeFieldPickerHandle([In] FieldPickerHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -227,7 +227,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static LibraryHandle* AssignLibraryHandle([In][Out] LibraryHandle* root, [In] FieldPicker value)
+	internal unsafe static FieldPickerHandle* AssignFieldPickerHandle([In][Out] FieldPickerHandle* root, [In] FieldPicker value)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -236,7 +236,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static FieldPicker GetFieldPicker([In] LibraryHandle* root)
+	internal unsafe static FieldPicker GetFieldPicker([In] FieldPickerHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -244,7 +244,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static FieldPicker ToFieldPicker([In] LibraryHandle* root)
+	internal unsafe static FieldPicker ToFieldPicker([In] FieldPickerHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -268,7 +268,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static ResourceHandle* InitResourceHandle([In][Out] ResourceHandle* root)
+	internal unsafe static HostedTagAlertHandle* InitHostedTagAlertHandle([In][Out] HostedTagAlertHandle* root)
 	{
 		IntPtr allocated = (IntPtr)GCHandle.Alloc(null);
 		*(long*)root = (long)allocated.ToPointer();
@@ -277,7 +277,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void FreeResourceHandle([In] ResourceHandle* root)
+	internal unsafe static void FreeHostedTagAlertHandle([In] HostedTagAlertHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -287,7 +287,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static ResourceHandle* AssignResourceHandle([In][Out] ResourceHandle* root, [In] HostedTagAlertUI value)
+	internal unsafe static HostedTagAlertHandle* AssignHostedTagAlertHandle([In][Out] HostedTagAlertHandle* root, [In] HostedTagAlertUI value)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -296,7 +296,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static HostedTagAlertUI GetHostedTagAlertUI([In] ResourceHandle* root)
+	internal unsafe static HostedTagAlertUI GetHostedTagAlertUI([In] HostedTagAlertHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -304,7 +304,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static FMWindow GetFMWindow([In] ModuleHandle* root)
+	internal unsafe static FMWindow GetFMWindow([In] FmWindowHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -313,7 +313,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static AccelHandle* AssignAccelHandle([In][Out] AccelHandle* root, [In] WindowInteropHelper value)
+	internal unsafe static InteropHelperHandle* AssignInteropHelperHandle([In][Out] InteropHelperHandle* root, [In] WindowInteropHelper value)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -322,7 +322,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static WindowInteropHelper GetWindowInteropHelper([In] AccelHandle* root)
+	internal unsafe static WindowInteropHelper GetWindowInteropHelper([In] InteropHelperHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -335,7 +335,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static System.Windows.Window GetWindow([In] ThreadHandle* root)
+	internal unsafe static System.Windows.Window GetWindow([In] WindowHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -365,7 +365,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static TimerHandle* InitTimerHandle([In][Out] TimerHandle* root)
+	internal unsafe static HwndSourceHandle* InitHwndSourceHandle([In][Out] HwndSourceHandle* root)
 	{
 		IntPtr allocated = (IntPtr)GCHandle.Alloc(null);
 		*(long*)root = (long)allocated.ToPointer();
@@ -374,7 +374,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void FreeTimerHandle([In] TimerHandle* root)
+	internal unsafe static void FreeHwndSourceHandle([In] HwndSourceHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -384,7 +384,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static TimerHandle* AssignTimerHandle([In][Out] TimerHandle* root, [In] System.Windows.Interop.HwndSource value)
+	internal unsafe static HwndSourceHandle* AssignHwndSourceHandle([In][Out] HwndSourceHandle* root, [In] System.Windows.Interop.HwndSource value)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -409,7 +409,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static ServiceHandle* InitServiceHandle([In][Out] ServiceHandle* root)
+	internal unsafe static LayoutBuilderHandle* InitLayoutBuilderHandle([In][Out] LayoutBuilderHandle* root)
 	{
 		IntPtr allocated = (IntPtr)GCHandle.Alloc(null);
 		*(long*)root = (long)allocated.ToPointer();
@@ -418,7 +418,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void FreeServiceHandle([In] ServiceHandle* root)
+	internal unsafe static void FreeLayoutBuilderHandle([In] LayoutBuilderHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -428,7 +428,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static ServiceHandle* AssignServiceHandle([In][Out] ServiceHandle* root, [In] LayoutBuilderUI value)
+	internal unsafe static LayoutBuilderHandle* AssignLayoutBuilderHandle([In][Out] LayoutBuilderHandle* root, [In] LayoutBuilderUI value)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -437,7 +437,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static LayoutBuilderUI GetLayoutBuilderUI([In] ServiceHandle* root)
+	internal unsafe static LayoutBuilderUI GetLayoutBuilderUI([In] LayoutBuilderHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -515,7 +515,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static ThemeHandle* InitThemeHandle([In][Out] ThemeHandle* root)
+	internal unsafe static OpenCloudHandle* InitOpenCloudHandle([In][Out] OpenCloudHandle* root)
 	{
 		IntPtr allocated = (IntPtr)GCHandle.Alloc(null);
 		*(long*)root = (long)allocated.ToPointer();
@@ -524,7 +524,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void FreeThemeHandle([In] ThemeHandle* root)
+	internal unsafe static void FreeOpenCloudHandle([In] OpenCloudHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -534,7 +534,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static ThemeHandle* AssignThemeHandle([In][Out] ThemeHandle* root, [In] OpenCloudUI value)
+	internal unsafe static OpenCloudHandle* AssignOpenCloudHandle([In][Out] OpenCloudHandle* root, [In] OpenCloudUI value)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -543,7 +543,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static OpenCloudUI GetOpenCloudUI([In] ThemeHandle* root)
+	internal unsafe static OpenCloudUI GetOpenCloudUI([In] OpenCloudHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -559,7 +559,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static ObjectHandle* InitObjectHandle([In][Out] ObjectHandle* root)
+	internal unsafe static DebugWorkspaceHandle* InitDebugWorkspaceHandle([In][Out] DebugWorkspaceHandle* root)
 	{
 		IntPtr allocated = (IntPtr)GCHandle.Alloc(null);
 		*(long*)root = (long)allocated.ToPointer();
@@ -567,7 +567,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static ObjectHandle* InitObjectHandle([In][Out] ObjectHandle* root, [In] ObjectHandle* source)
+	internal unsafe static DebugWorkspaceHandle* InitDebugWorkspaceHandle([In][Out] DebugWorkspaceHandle* root, [In] DebugWorkspaceHandle* source)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)source);
 		GCHandle handle = (GCHandle)handleValue;
@@ -578,7 +578,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void FreeObjectHandle([In] ObjectHandle* root)
+	internal unsafe static void FreeDebugWorkspaceHandle([In] DebugWorkspaceHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -588,7 +588,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static ObjectHandle* AssignObjectHandle([In][Out] ObjectHandle* root, [In] DebugWorkspace value)
+	internal unsafe static DebugWorkspaceHandle* AssignDebugWorkspaceHandle([In][Out] DebugWorkspaceHandle* root, [In] DebugWorkspace value)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -597,7 +597,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static DebugWorkspace GetDebugWorkspace([In] ObjectHandle* root)
+	internal unsafe static DebugWorkspace GetDebugWorkspace([In] DebugWorkspaceHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -605,7 +605,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static DebugWorkspace ToDebugWorkspace([In] ObjectHandle* root)
+	internal unsafe static DebugWorkspace ToDebugWorkspace([In] DebugWorkspaceHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -613,7 +613,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static SurfaceHandle* InitSurfaceHandle([In][Out] SurfaceHandle* root, [In] SurfaceHandle* source)
+	internal unsafe static EditWorkspaceHandle* InitEditWorkspaceHandle([In][Out] EditWorkspaceHandle* root, [In] EditWorkspaceHandle* source)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)source);
 		GCHandle handle = (GCHandle)handleValue;
@@ -624,7 +624,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void FreeSurfaceHandle([In] SurfaceHandle* root)
+	internal unsafe static void FreeEditWorkspaceHandle([In] EditWorkspaceHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -638,7 +638,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static EditWorkspace GetEditWorkspace([In] SurfaceHandle* root)
+	internal unsafe static EditWorkspace GetEditWorkspace([In] EditWorkspaceHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -652,7 +652,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static SurfaceHandle* InitSurfaceHandle([In][Out] SurfaceHandle* root)
+	internal unsafe static EditWorkspaceHandle* InitEditWorkspaceHandle([In][Out] EditWorkspaceHandle* root)
 	{
 		IntPtr allocated = (IntPtr)GCHandle.Alloc(null);
 		*(long*)root = (long)allocated.ToPointer();
@@ -661,7 +661,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static SurfaceHandle* AssignSurfaceHandle([In][Out] SurfaceHandle* root, [In] EditWorkspace value)
+	internal unsafe static EditWorkspaceHandle* AssignEditWorkspaceHandle([In][Out] EditWorkspaceHandle* root, [In] EditWorkspace value)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -670,7 +670,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static EditWorkspace ToEditWorkspace([In] SurfaceHandle* root)
+	internal unsafe static EditWorkspace ToEditWorkspace([In] EditWorkspaceHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -709,7 +709,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static LayerHandle* InitLayerHandle([In][Out] LayerHandle* root)
+	internal unsafe static PreferencesHandle* InitPreferencesHandle([In][Out] PreferencesHandle* root)
 	{
 		IntPtr allocated = (IntPtr)GCHandle.Alloc(null);
 		*(long*)root = (long)allocated.ToPointer();
@@ -717,7 +717,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static LayerHandle* InitLayerHandle([In][Out] LayerHandle* root, [In] LayerHandle* source)
+	internal unsafe static PreferencesHandle* InitPreferencesHandle([In][Out] PreferencesHandle* root, [In] PreferencesHandle* source)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)source);
 		GCHandle handle = (GCHandle)handleValue;
@@ -728,7 +728,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void FreeLayerHandle([In] LayerHandle* root)
+	internal unsafe static void FreePreferencesHandle([In] PreferencesHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -737,7 +737,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static Preferences GetPreferences([In] LayerHandle* root)
+	internal unsafe static Preferences GetPreferences([In] PreferencesHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -761,7 +761,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static BufferHandle* InitBufferHandle([In][Out] BufferHandle* root)
+	internal unsafe static ServerUploadHandle* InitServerUploadHandle([In][Out] ServerUploadHandle* root)
 	{
 		IntPtr allocated = (IntPtr)GCHandle.Alloc(null);
 		*(long*)root = (long)allocated.ToPointer();
@@ -770,7 +770,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void FreeBufferHandle([In] BufferHandle* root)
+	internal unsafe static void FreeServerUploadHandle([In] ServerUploadHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -780,7 +780,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static BufferHandle* AssignBufferHandle([In][Out] BufferHandle* root, [In] ServerUploadUI value)
+	internal unsafe static ServerUploadHandle* AssignServerUploadHandle([In][Out] ServerUploadHandle* root, [In] ServerUploadUI value)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -789,7 +789,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static ServerUploadUI GetServerUploadUI([In] BufferHandle* root)
+	internal unsafe static ServerUploadUI GetServerUploadUI([In] ServerUploadHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -797,7 +797,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static ServerUploadUI ToServerUploadUI([In] BufferHandle* root)
+	internal unsafe static ServerUploadUI ToServerUploadUI([In] ServerUploadHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -806,7 +806,7 @@ internal partial class Module1
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static QueueHandle* InitQueueHandle([In][Out] QueueHandle* root)
+	internal unsafe static SolutionLaunchCenterHandle* InitSolutionLaunchCenterHandle([In][Out] SolutionLaunchCenterHandle* root)
 	{
 		IntPtr allocated = (IntPtr)GCHandle.Alloc(null);
 		*(long*)root = (long)allocated.ToPointer();
@@ -814,7 +814,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static QueueHandle* InitQueueHandle([In][Out] QueueHandle* root, [In] QueueHandle* source)
+	internal unsafe static SolutionLaunchCenterHandle* InitSolutionLaunchCenterHandle([In][Out] SolutionLaunchCenterHandle* root, [In] SolutionLaunchCenterHandle* source)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)source);
 		GCHandle handle = (GCHandle)handleValue;
@@ -825,7 +825,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void FreeQueueHandle([In] QueueHandle* root)
+	internal unsafe static void FreeSolutionLaunchCenterHandle([In] SolutionLaunchCenterHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -835,7 +835,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static QueueHandle* AssignQueueHandle([In][Out] QueueHandle* root, [In] SolutionLaunchCenterUI value)
+	internal unsafe static SolutionLaunchCenterHandle* AssignSolutionLaunchCenterHandle([In][Out] SolutionLaunchCenterHandle* root, [In] SolutionLaunchCenterUI value)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -844,7 +844,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static SolutionLaunchCenterUI GetSolutionLaunchCenterUI([In] QueueHandle* root)
+	internal unsafe static SolutionLaunchCenterUI GetSolutionLaunchCenterUI([In] SolutionLaunchCenterHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -852,7 +852,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static SolutionLaunchCenterUI ToSolutionLaunchCenterUI([In] QueueHandle* root)
+	internal unsafe static SolutionLaunchCenterUI ToSolutionLaunchCenterUI([In] SolutionLaunchCenterHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -876,7 +876,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecuritySafeCritical]
-	internal unsafe static TransformHandle* InitTransformHandle([In][Out] TransformHandle* root)
+	internal unsafe static RefreshObjectOptionHandle* InitRefreshObjectOptionHandle([In][Out] RefreshObjectOptionHandle* root)
 	{
 		IntPtr allocated = (IntPtr)GCHandle.Alloc(null);
 		*(long*)root = (long)allocated.ToPointer();
@@ -885,7 +885,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static void FreeTransformHandle([In] TransformHandle* root)
+	internal unsafe static void FreeRefreshObjectOptionHandle([In] RefreshObjectOptionHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -895,7 +895,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static TransformHandle* AssignTransformHandle([In][Out] TransformHandle* root, [In] WPFRefreshObjectOptionDlg value)
+	internal unsafe static RefreshObjectOptionHandle* AssignRefreshObjectOptionHandle([In][Out] RefreshObjectOptionHandle* root, [In] WPFRefreshObjectOptionDlg value)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -904,7 +904,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static WPFRefreshObjectOptionDlg GetRefreshObjectOptionDlg([In] TransformHandle* root)
+	internal unsafe static WPFRefreshObjectOptionDlg GetRefreshObjectOptionDlg([In] RefreshObjectOptionHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;
@@ -912,7 +912,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static WPFRefreshObjectOptionDlg ToRefreshObjectOptionDlg([In] TransformHandle* root)
+	internal unsafe static WPFRefreshObjectOptionDlg ToRefreshObjectOptionDlg([In] RefreshObjectOptionHandle* root)
 	{
 		IntPtr handleValue = new IntPtr(*(long*)root);
 		GCHandle handle = (GCHandle)handleValue;

@@ -36,14 +36,14 @@ internal partial class Module1
 
     [SecuritySafeCritical,
         DebuggerStepThrough]
-    internal static unsafe ThreadHandle* AllocWindowHandle( ThreadHandle* handle ) {
+    internal static unsafe WindowHandle* AllocWindowHandle( WindowHandle* handle ) {
         IntPtr ptr = (IntPtr) GCHandle.Alloc(null);
         *(void**) handle = ptr.ToPointer();
         return handle;
     }
 
     [SpecialName]
-    internal static unsafe ThreadHandle* CopyWindowHandle( ThreadHandle* handle, ThreadHandle* source ) {
+    internal static unsafe WindowHandle* CopyWindowHandle( WindowHandle* handle, WindowHandle* source ) {
         IntPtr sourcePtr = new IntPtr(*(long*) source);
         IntPtr copy;
         GCHandle sourceHandle = (GCHandle) sourcePtr;
@@ -54,7 +54,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe void FreeWindowHandle( ThreadHandle* handle ) {
+    internal static unsafe void FreeWindowHandle( WindowHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -63,7 +63,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe ThreadHandle* SetWindowHandleTarget( ThreadHandle* handle, Window target ) {
+    internal static unsafe WindowHandle* SetWindowHandleTarget( WindowHandle* handle, Window target ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Target = target;
@@ -71,7 +71,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe Window GetWindowHandleTarget( ThreadHandle* handle ) {
+    internal static unsafe Window GetWindowHandleTarget( WindowHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (Window) gcHandle.Target;
@@ -83,14 +83,14 @@ internal partial class Module1
 
     [SecuritySafeCritical,
         DebuggerStepThrough]
-    internal static unsafe ColorHandle* AllocCalcDialogHandle( ColorHandle* handle ) {
+    internal static unsafe CalcDialogHandle* AllocCalcDialogHandle( CalcDialogHandle* handle ) {
         IntPtr ptr = (IntPtr) GCHandle.Alloc(null);
         *(void**) handle = ptr.ToPointer();
         return handle;
     }
 
     [SpecialName]
-    internal static unsafe ColorHandle* CopyCalcDialogHandle( ColorHandle* handle, ColorHandle* source ) {
+    internal static unsafe CalcDialogHandle* CopyCalcDialogHandle( CalcDialogHandle* handle, CalcDialogHandle* source ) {
         IntPtr sourcePtr = new IntPtr(*(long*) source);
         IntPtr copy;
         GCHandle sourceHandle = (GCHandle) sourcePtr;
@@ -101,7 +101,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe void FreeCalcDialogHandle( ColorHandle* handle ) {
+    internal static unsafe void FreeCalcDialogHandle( CalcDialogHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -110,7 +110,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe ColorHandle* SetCalcDialogHandleTarget( ColorHandle* handle, CalcDialog target ) {
+    internal static unsafe CalcDialogHandle* SetCalcDialogHandleTarget( CalcDialogHandle* handle, CalcDialog target ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Target = target;
@@ -118,14 +118,14 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe CalcDialog GetCalcDialogHandleTarget( ColorHandle* handle ) {
+    internal static unsafe CalcDialog GetCalcDialogHandleTarget( CalcDialogHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (CalcDialog) gcHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe CalcDialog GetCalcDialogTarget( ColorHandle* handle ) {
+    internal static unsafe CalcDialog GetCalcDialogTarget( CalcDialogHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (CalcDialog) gcHandle.Target;
@@ -168,14 +168,14 @@ internal partial class Module1
 
     [SecuritySafeCritical,
         DebuggerStepThrough]
-    internal static unsafe ModuleHandle* AllocFmWindowHandle( ModuleHandle* handle ) {
+    internal static unsafe FmWindowHandle* AllocFmWindowHandle( FmWindowHandle* handle ) {
         IntPtr ptr = (IntPtr) GCHandle.Alloc(null);
         *(void**) handle = ptr.ToPointer();
         return handle;
     }
 
     [SpecialName]
-    internal static unsafe ModuleHandle* CopyFmWindowHandle( ModuleHandle* handle, ModuleHandle* source ) {
+    internal static unsafe FmWindowHandle* CopyFmWindowHandle( FmWindowHandle* handle, FmWindowHandle* source ) {
         IntPtr sourcePtr = new IntPtr(*(long*) source);
         IntPtr copy;
         GCHandle sourceHandle = (GCHandle) sourcePtr;
@@ -186,7 +186,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe void FreeFmWindowHandle( ModuleHandle* handle ) {
+    internal static unsafe void FreeFmWindowHandle( FmWindowHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -195,7 +195,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecurityCritical]
-    internal static unsafe ModuleHandle* SetFmWindowHandleTarget( ModuleHandle* handle, FMWindow target ) {
+    internal static unsafe FmWindowHandle* SetFmWindowHandleTarget( FmWindowHandle* handle, FMWindow target ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Target = target;
@@ -204,14 +204,14 @@ internal partial class Module1
 
     [SecuritySafeCritical,
         DebuggerStepThrough]
-    internal static unsafe AccelHandle* AllocInteropHelperHandle( AccelHandle* handle ) {
+    internal static unsafe InteropHelperHandle* AllocInteropHelperHandle( InteropHelperHandle* handle ) {
         IntPtr ptr = (IntPtr) GCHandle.Alloc(null);
         *(void**) handle = ptr.ToPointer();
         return handle;
     }
 
     [SpecialName]
-    internal static unsafe AccelHandle* CopyInteropHelperHandle( AccelHandle* handle, AccelHandle* source ) {
+    internal static unsafe InteropHelperHandle* CopyInteropHelperHandle( InteropHelperHandle* handle, InteropHelperHandle* source ) {
         IntPtr sourcePtr = new IntPtr(*(long*) source);
         IntPtr copy;
         GCHandle sourceHandle = (GCHandle) sourcePtr;
@@ -222,7 +222,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe void FreeInteropHelperHandle( AccelHandle* handle ) {
+    internal static unsafe void FreeInteropHelperHandle( InteropHelperHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -231,7 +231,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecuritySafeCritical]
-    internal static unsafe StreamHandle* AllocHudSubjectHandle( StreamHandle* handle ) {
+    internal static unsafe HudSubjectHandle* AllocHudSubjectHandle( HudSubjectHandle* handle ) {
         IntPtr ptr = (IntPtr) GCHandle.Alloc(null);
         *(void**) handle = ptr.ToPointer();
         return handle;
@@ -239,7 +239,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecurityCritical]
-    internal static unsafe void FreeHudSubjectHandle( StreamHandle* handle ) {
+    internal static unsafe void FreeHudSubjectHandle( HudSubjectHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -248,7 +248,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecurityCritical]
-    internal static unsafe StreamHandle* SetHudSubjectHandleTarget( StreamHandle* handle, IManagedHUDNotificationSubject target ) {
+    internal static unsafe HudSubjectHandle* SetHudSubjectHandleTarget( HudSubjectHandle* handle, IManagedHUDNotificationSubject target ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Target = target;
@@ -256,14 +256,14 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe IManagedHUDNotificationSubject GetHudSubjectHandleTarget( StreamHandle* handle ) {
+    internal static unsafe IManagedHUDNotificationSubject GetHudSubjectHandleTarget( HudSubjectHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (IManagedHUDNotificationSubject) gcHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe IManagedHUDNotificationSubject GetHudSubjectTarget( StreamHandle* handle ) {
+    internal static unsafe IManagedHUDNotificationSubject GetHudSubjectTarget( HudSubjectHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (IManagedHUDNotificationSubject) gcHandle.Target;
@@ -271,7 +271,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe void FreeSegmentsHandle( DeviceContextHandle* handle ) {
+    internal static unsafe void FreeSegmentsHandle( SegmentsHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -279,7 +279,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ManagedSegmentsInteropController GetSegmentsInteropController( DeviceContextHandle* handle ) {
+    internal static unsafe ManagedSegmentsInteropController GetSegmentsInteropController( SegmentsHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (ManagedSegmentsInteropController) gcHandle.Target;
@@ -287,7 +287,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe void FreeButtonSetupHandle( SemaphoreHandle* handle ) {
+    internal static unsafe void FreeButtonSetupHandle( ButtonSetupHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -295,7 +295,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ButtonSetupUI GetButtonSetupUI( SemaphoreHandle* handle ) {
+    internal static unsafe ButtonSetupUI GetButtonSetupUI( ButtonSetupHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (ButtonSetupUI) gcHandle.Target;
@@ -303,7 +303,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe void FreeButtonBarSetupHandle( MutexHandle* handle ) {
+    internal static unsafe void FreeButtonBarSetupHandle( ButtonBarSetupHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -311,21 +311,21 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ButtonBarSetupUI GetButtonBarSetupUI( MutexHandle* handle ) {
+    internal static unsafe ButtonBarSetupUI GetButtonBarSetupUI( ButtonBarSetupHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (ButtonBarSetupUI) gcHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe FMWindow GetFmWindowHandleTarget( ModuleHandle* handle ) {
+    internal static unsafe FMWindow GetFmWindowHandleTarget( FmWindowHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (FMWindow) gcHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe WindowInteropHelper GetInteropHelperTarget( AccelHandle* handle ) {
+    internal static unsafe WindowInteropHelper GetInteropHelperTarget( InteropHelperHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (WindowInteropHelper) gcHandle.Target;
@@ -333,14 +333,14 @@ internal partial class Module1
 
     [SecuritySafeCritical,
         DebuggerStepThrough]
-    internal static unsafe EventHandle* AllocAccountAdminHandle( EventHandle* handle ) {
+    internal static unsafe AccountAdminHandle* AllocAccountAdminHandle( AccountAdminHandle* handle ) {
         IntPtr ptr = (IntPtr) GCHandle.Alloc(null);
         *(void**) handle = ptr.ToPointer();
         return handle;
     }
 
     [SpecialName]
-    internal static unsafe EventHandle* CopyAccountAdminHandle( EventHandle* handle, EventHandle* source ) {
+    internal static unsafe AccountAdminHandle* CopyAccountAdminHandle( AccountAdminHandle* handle, AccountAdminHandle* source ) {
         IntPtr sourcePtr = new IntPtr(*(long*) source);
         IntPtr copy;
         GCHandle sourceHandle = (GCHandle) sourcePtr;
@@ -351,7 +351,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe void FreeAccountAdminHandle( EventHandle* handle ) {
+    internal static unsafe void FreeAccountAdminHandle( AccountAdminHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -360,7 +360,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe EventHandle* SetAccountAdminHandleTarget( EventHandle* handle, BasicAccountAdminUI target ) {
+    internal static unsafe AccountAdminHandle* SetAccountAdminHandleTarget( AccountAdminHandle* handle, BasicAccountAdminUI target ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Target = target;
@@ -368,14 +368,14 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe BasicAccountAdminUI GetAccountAdminHandleTarget( EventHandle* handle ) {
+    internal static unsafe BasicAccountAdminUI GetAccountAdminHandleTarget( AccountAdminHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (BasicAccountAdminUI) gcHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe BasicAccountAdminUI GetAccountAdminTarget( EventHandle* handle ) {
+    internal static unsafe BasicAccountAdminUI GetAccountAdminTarget( AccountAdminHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (BasicAccountAdminUI) gcHandle.Target;
@@ -394,7 +394,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe HwndSource GetHwndSourceHandleTarget( TimerHandle* handle ) {
+    internal static unsafe HwndSource GetHwndSourceHandleTarget( HwndSourceHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (HwndSource) gcHandle.Target;
@@ -402,7 +402,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecuritySafeCritical]
-    internal static unsafe PipeHandle* AllocChangeFolderHandle( PipeHandle* handle ) {
+    internal static unsafe ChangeFolderHandle* AllocChangeFolderHandle( ChangeFolderHandle* handle ) {
         IntPtr ptr = (IntPtr) GCHandle.Alloc(null);
         *(void**) handle = ptr.ToPointer();
         return handle;
@@ -410,7 +410,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecurityCritical]
-    internal static unsafe void FreeChangeFolderHandle( PipeHandle* handle ) {
+    internal static unsafe void FreeChangeFolderHandle( ChangeFolderHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -419,7 +419,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecurityCritical]
-    internal static unsafe PipeHandle* SetChangeFolderHandleTarget( PipeHandle* handle, ChangeFolderDlg target ) {
+    internal static unsafe ChangeFolderHandle* SetChangeFolderHandleTarget( ChangeFolderHandle* handle, ChangeFolderDlg target ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Target = target;
@@ -427,7 +427,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ChangeFolderDlg GetChangeFolderHandleTarget( PipeHandle* handle ) {
+    internal static unsafe ChangeFolderDlg GetChangeFolderHandleTarget( ChangeFolderHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (ChangeFolderDlg) gcHandle.Target;
@@ -463,7 +463,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecuritySafeCritical]
-    internal static unsafe FileHandle* AllocCloudResetHandle( FileHandle* handle ) {
+    internal static unsafe CloudResetHandle* AllocCloudResetHandle( CloudResetHandle* handle ) {
         IntPtr ptr = (IntPtr) GCHandle.Alloc(null);
         *(void**) handle = ptr.ToPointer();
         return handle;
@@ -471,7 +471,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe void FreeCloudResetHandle( FileHandle* handle ) {
+    internal static unsafe void FreeCloudResetHandle( CloudResetHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -480,7 +480,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe FileHandle* SetCloudResetHandleTarget( FileHandle* handle, CloudResetPasswordUI target ) {
+    internal static unsafe CloudResetHandle* SetCloudResetHandleTarget( CloudResetHandle* handle, CloudResetPasswordUI target ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Target = target;
@@ -488,7 +488,7 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe CloudResetPasswordUI GetCloudResetHandleTarget( FileHandle* handle ) {
+    internal static unsafe CloudResetPasswordUI GetCloudResetHandleTarget( CloudResetHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (CloudResetPasswordUI) gcHandle.Target;
@@ -508,7 +508,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecuritySafeCritical]
-    internal static unsafe DirectoryHandle* AllocUploadHandle( DirectoryHandle* handle ) {
+    internal static unsafe UploadHandle* AllocUploadHandle( UploadHandle* handle ) {
         IntPtr ptr = (IntPtr) GCHandle.Alloc(null);
         *(void**) handle = ptr.ToPointer();
         return handle;
@@ -516,7 +516,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecurityCritical]
-    internal static unsafe void FreeUploadHandle( DirectoryHandle* handle ) {
+    internal static unsafe void FreeUploadHandle( UploadHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -525,7 +525,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe DirectoryHandle* SetUploadHandleTarget( DirectoryHandle* handle, CumulusUploadUI target ) {
+    internal static unsafe UploadHandle* SetUploadHandleTarget( UploadHandle* handle, CumulusUploadUI target ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Target = target;
@@ -533,14 +533,14 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe CumulusUploadUI GetUploadHandleTarget( DirectoryHandle* handle ) {
+    internal static unsafe CumulusUploadUI GetUploadHandleTarget( UploadHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (CumulusUploadUI) gcHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe CumulusUploadUI GetUploadTarget( DirectoryHandle* handle ) {
+    internal static unsafe CumulusUploadUI GetUploadTarget( UploadHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (CumulusUploadUI) gcHandle.Target;
@@ -608,7 +608,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecuritySafeCritical]
-    internal static unsafe SecurityHandle* AllocStillOptionsHandle( SecurityHandle* handle ) {
+    internal static unsafe StillOptionsHandle* AllocStillOptionsHandle( StillOptionsHandle* handle ) {
         IntPtr ptr = (IntPtr) GCHandle.Alloc(null);
         *(void**) handle = ptr.ToPointer();
         return handle;
@@ -616,7 +616,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecurityCritical]
-    internal static unsafe void FreeStillOptionsHandle( SecurityHandle* handle ) {
+    internal static unsafe void FreeStillOptionsHandle( StillOptionsHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -625,7 +625,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe SecurityHandle* SetStillOptionsHandleTarget( SecurityHandle* handle, WPFCameraStillOptionsDialog target ) {
+    internal static unsafe StillOptionsHandle* SetStillOptionsHandleTarget( StillOptionsHandle* handle, WPFCameraStillOptionsDialog target ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Target = target;
@@ -633,14 +633,14 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe WPFCameraStillOptionsDialog GetStillOptionsHandleTarget( SecurityHandle* handle ) {
+    internal static unsafe WPFCameraStillOptionsDialog GetStillOptionsHandleTarget( StillOptionsHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (WPFCameraStillOptionsDialog) gcHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe WPFCameraStillOptionsDialog GetStillOptionsTarget( SecurityHandle* handle ) {
+    internal static unsafe WPFCameraStillOptionsDialog GetStillOptionsTarget( StillOptionsHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (WPFCameraStillOptionsDialog) gcHandle.Target;
@@ -648,7 +648,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecuritySafeCritical]
-    internal static unsafe PolicyHandle* AllocVideoOptionsHandle( PolicyHandle* handle ) {
+    internal static unsafe VideoOptionsHandle* AllocVideoOptionsHandle( VideoOptionsHandle* handle ) {
         IntPtr ptr = (IntPtr) GCHandle.Alloc(null);
         *(void**) handle = ptr.ToPointer();
         return handle;
@@ -656,7 +656,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecurityCritical]
-    internal static unsafe void FreeVideoOptionsHandle( PolicyHandle* handle ) {
+    internal static unsafe void FreeVideoOptionsHandle( VideoOptionsHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -665,7 +665,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe PolicyHandle* SetVideoOptionsHandleTarget( PolicyHandle* handle, WPFCameraVideoOptionsDialog target ) {
+    internal static unsafe VideoOptionsHandle* SetVideoOptionsHandleTarget( VideoOptionsHandle* handle, WPFCameraVideoOptionsDialog target ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Target = target;
@@ -673,14 +673,14 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe WPFCameraVideoOptionsDialog GetVideoOptionsHandleTarget( PolicyHandle* handle ) {
+    internal static unsafe WPFCameraVideoOptionsDialog GetVideoOptionsHandleTarget( VideoOptionsHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (WPFCameraVideoOptionsDialog) gcHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe WPFCameraVideoOptionsDialog GetVideoOptionsTarget( PolicyHandle* handle ) {
+    internal static unsafe WPFCameraVideoOptionsDialog GetVideoOptionsTarget( VideoOptionsHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (WPFCameraVideoOptionsDialog) gcHandle.Target;
@@ -688,7 +688,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecuritySafeCritical]
-    internal static unsafe NodeHandle* AllocMicrophoneOptionsHandle( NodeHandle* handle ) {
+    internal static unsafe MicrophoneOptionsHandle* AllocMicrophoneOptionsHandle( MicrophoneOptionsHandle* handle ) {
         IntPtr ptr = (IntPtr) GCHandle.Alloc(null);
         *(void**) handle = ptr.ToPointer();
         return handle;
@@ -696,7 +696,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecurityCritical]
-    internal static unsafe void FreeMicrophoneOptionsHandle( NodeHandle* handle ) {
+    internal static unsafe void FreeMicrophoneOptionsHandle( MicrophoneOptionsHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -705,7 +705,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecurityCritical]
-    internal static unsafe NodeHandle* SetMicrophoneOptionsHandleTarget( NodeHandle* handle, WPFMicrophoneOptionsDialog target ) {
+    internal static unsafe MicrophoneOptionsHandle* SetMicrophoneOptionsHandleTarget( MicrophoneOptionsHandle* handle, WPFMicrophoneOptionsDialog target ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Target = target;
@@ -713,14 +713,14 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe WPFMicrophoneOptionsDialog GetMicrophoneOptionsHandleTarget( NodeHandle* handle ) {
+    internal static unsafe WPFMicrophoneOptionsDialog GetMicrophoneOptionsHandleTarget( MicrophoneOptionsHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (WPFMicrophoneOptionsDialog) gcHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe WPFMicrophoneOptionsDialog GetMicrophoneOptionsTarget( NodeHandle* handle ) {
+    internal static unsafe WPFMicrophoneOptionsDialog GetMicrophoneOptionsTarget( MicrophoneOptionsHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (WPFMicrophoneOptionsDialog) gcHandle.Target;
@@ -728,7 +728,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecuritySafeCritical]
-    internal static unsafe TokenHandle* AllocBarCodeOptionsHandle( TokenHandle* handle ) {
+    internal static unsafe BarCodeOptionsHandle* AllocBarCodeOptionsHandle( BarCodeOptionsHandle* handle ) {
         IntPtr ptr = (IntPtr) GCHandle.Alloc(null);
         *(void**) handle = ptr.ToPointer();
         return handle;
@@ -736,7 +736,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecurityCritical]
-    internal static unsafe void FreeBarCodeOptionsHandle( TokenHandle* handle ) {
+    internal static unsafe void FreeBarCodeOptionsHandle( BarCodeOptionsHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -745,7 +745,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe TokenHandle* SetBarCodeOptionsHandleTarget( TokenHandle* handle, WPFBarCodeOptionsDialog target ) {
+    internal static unsafe BarCodeOptionsHandle* SetBarCodeOptionsHandleTarget( BarCodeOptionsHandle* handle, WPFBarCodeOptionsDialog target ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Target = target;
@@ -753,14 +753,14 @@ internal partial class Module1
     }
 
     [SecuritySafeCritical]
-    internal static unsafe WPFBarCodeOptionsDialog GetBarCodeOptionsHandleTarget( TokenHandle* handle ) {
+    internal static unsafe WPFBarCodeOptionsDialog GetBarCodeOptionsHandleTarget( BarCodeOptionsHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (WPFBarCodeOptionsDialog) gcHandle.Target;
     }
 
     [SecuritySafeCritical]
-    internal static unsafe WPFBarCodeOptionsDialog GetBarCodeOptionsTarget( TokenHandle* handle ) {
+    internal static unsafe WPFBarCodeOptionsDialog GetBarCodeOptionsTarget( BarCodeOptionsHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         return (WPFBarCodeOptionsDialog) gcHandle.Target;
@@ -768,7 +768,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecuritySafeCritical]
-    internal static unsafe SchemaHandle* AllocSignatureOptionsHandle( SchemaHandle* handle ) {
+    internal static unsafe SignatureOptionsHandle* AllocSignatureOptionsHandle( SignatureOptionsHandle* handle ) {
         IntPtr ptr = (IntPtr) GCHandle.Alloc(null);
         *(void**) handle = ptr.ToPointer();
         return handle;
@@ -776,7 +776,7 @@ internal partial class Module1
 
     [DebuggerStepThrough,
         SecurityCritical]
-    internal static unsafe void FreeSignatureOptionsHandle( SchemaHandle* handle ) {
+    internal static unsafe void FreeSignatureOptionsHandle( SignatureOptionsHandle* handle ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Free();
@@ -785,7 +785,7 @@ internal partial class Module1
 
     [SecurityCritical,
         DebuggerStepThrough]
-    internal static unsafe SchemaHandle* SetSignatureOptionsHandleTarget( SchemaHandle* handle, WPFSignatureOptionsDialog target ) {
+    internal static unsafe SignatureOptionsHandle* SetSignatureOptionsHandleTarget( SignatureOptionsHandle* handle, WPFSignatureOptionsDialog target ) {
         IntPtr ptr = new IntPtr(*(long*) handle);
         GCHandle gcHandle = (GCHandle) ptr;
         gcHandle.Target = target;

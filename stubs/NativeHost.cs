@@ -9,37 +9,37 @@ using System.Runtime.InteropServices;
 #pragma warning disable 169 // the slots are read and written through pointers only
 
 // gcroot<T> slots: a GCHandle kept in 8 native bytes.
-public struct ContextHandle { long slot; }
-public struct SocketHandle { long slot; }
-public struct RegistryKeyHandle { long slot; }
-public struct LibraryHandle { long slot; }
-public struct ResourceHandle { long slot; }
-public struct ModuleHandle { long slot; }
-public struct AccelHandle { long slot; }
-public struct ThreadHandle { long slot; }
-public struct TimerHandle { long slot; }
-public struct ServiceHandle { long slot; }
-public struct ThemeHandle { long slot; }
-public struct ObjectHandle { long slot; }
-public struct SurfaceHandle { long slot; }
-public struct LayerHandle { long slot; }
-public struct BufferHandle { long slot; }
-public struct QueueHandle { long slot; }
-public struct TransformHandle { long slot; }
-public struct ColorHandle { long slot; }
-public struct StreamHandle { long slot; }
-public struct DeviceContextHandle { long slot; }
-public struct SemaphoreHandle { long slot; }
-public struct MutexHandle { long slot; }
-public struct EventHandle { long slot; }
-public struct PipeHandle { long slot; }
-public struct FileHandle { long slot; }
-public struct DirectoryHandle { long slot; }
-public struct SecurityHandle { long slot; }
-public struct PolicyHandle { long slot; }
-public struct NodeHandle { long slot; }
-public struct TokenHandle { long slot; }
-public struct SchemaHandle { long slot; }
+public struct DotControlSetupHandle { long slot; }
+public struct EarNewPasswordHandle { long slot; }
+public struct EarOpenHandle { long slot; }
+public struct FieldPickerHandle { long slot; }
+public struct HostedTagAlertHandle { long slot; }
+public struct FmWindowHandle { long slot; }
+public struct InteropHelperHandle { long slot; }
+public struct WindowHandle { long slot; }
+public struct HwndSourceHandle { long slot; }
+public struct LayoutBuilderHandle { long slot; }
+public struct OpenCloudHandle { long slot; }
+public struct DebugWorkspaceHandle { long slot; }
+public struct EditWorkspaceHandle { long slot; }
+public struct PreferencesHandle { long slot; }
+public struct ServerUploadHandle { long slot; }
+public struct SolutionLaunchCenterHandle { long slot; }
+public struct RefreshObjectOptionHandle { long slot; }
+public struct CalcDialogHandle { long slot; }
+public struct HudSubjectHandle { long slot; }
+public struct SegmentsHandle { long slot; }
+public struct ButtonSetupHandle { long slot; }
+public struct ButtonBarSetupHandle { long slot; }
+public struct AccountAdminHandle { long slot; }
+public struct ChangeFolderHandle { long slot; }
+public struct CloudResetHandle { long slot; }
+public struct UploadHandle { long slot; }
+public struct StillOptionsHandle { long slot; }
+public struct VideoOptionsHandle { long slot; }
+public struct MicrophoneOptionsHandle { long slot; }
+public struct BarCodeOptionsHandle { long slot; }
+public struct SignatureOptionsHandle { long slot; }
 
 // Native command objects: the slot holds the command's heap block until it is released.
 public unsafe struct WorkspaceCommandHandle { public void* command; }

@@ -12,23 +12,23 @@ public unsafe class Module1Tests
     public void HandleKeepsItsObjectThroughAssignCopyAndFree()
     {
         var workspace = new DebugWorkspace();
-        ObjectHandle root, copy;
-        Module1.InitObjectHandle(&root);
-        Module1.AssignObjectHandle(&root, workspace);
-        Module1.InitObjectHandle(&copy, &root);
+        DebugWorkspaceHandle root, copy;
+        Module1.InitDebugWorkspaceHandle(&root);
+        Module1.AssignDebugWorkspaceHandle(&root, workspace);
+        Module1.InitDebugWorkspaceHandle(&copy, &root);
         Assert.Same(workspace, Module1.GetDebugWorkspace(&root));
 
-        Module1.FreeObjectHandle(&root);
+        Module1.FreeDebugWorkspaceHandle(&root);
         Assert.Equal(0L, *(long*) &root);
         Assert.Same(workspace, Module1.ToDebugWorkspace(&copy));
-        Module1.FreeObjectHandle(&copy);
+        Module1.FreeDebugWorkspaceHandle(&copy);
     }
 
     [Fact]
     public void WindowHandleKeepsItsObjectThroughSetCopyAndFree()
     {
         var window = new FMWindow();
-        ModuleHandle root, copy;
+        FmWindowHandle root, copy;
         Module1.AllocFmWindowHandle(&root);
         Module1.SetFmWindowHandleTarget(&root, window);
         Module1.CopyFmWindowHandle(&copy, &root);
