@@ -34,12 +34,12 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetDotControlSetupRuntimeClass()
 	{
-		return hir();
+		return InteropWndRuntimeClass();
 	}
 
 	internal unsafe static NativeMessageMap* GetDotControlSetupMessageMap(DotControlSetupInteropWnd* window)
 	{
-		return hdy();
+		return DotControlSetupInteropWndMessageMap();
 	}
 
 	[DebuggerStepThrough]
@@ -94,12 +94,12 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetEarNewPasswordRuntimeClass()
 	{
-		return hir();
+		return InteropWndRuntimeClass();
 	}
 
 	internal unsafe static NativeMessageMap* GetEarNewPasswordMessageMap(EARNewPasswordWnd* window)
 	{
-		return hen();
+		return EARNewPasswordWndMessageMap();
 	}
 
 	[SecuritySafeCritical]
@@ -146,12 +146,12 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetEarOpenRuntimeClass()
 	{
-		return hir();
+		return InteropWndRuntimeClass();
 	}
 
 	internal unsafe static NativeMessageMap* GetEarOpenMessageMap(EAROpenWnd* window)
 	{
-		return hfb();
+		return EAROpenWndMessageMap();
 	}
 
 	[SecuritySafeCritical]
@@ -198,12 +198,12 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetFieldPickerRuntimeClass()
 	{
-		return hir();
+		return InteropWndRuntimeClass();
 	}
 
 	internal unsafe static NativeMessageMap* GetFieldPickerMessageMap(FieldPickerWnd* window)
 	{
-		return hfv();
+		return FieldPickerWndMessageMap();
 	}
 
 	[DebuggerStepThrough]
@@ -258,12 +258,12 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetHostedTagAlertRuntimeClass()
 	{
-		return hir();
+		return InteropWndRuntimeClass();
 	}
 
 	internal unsafe static NativeMessageMap* GetHostedTagAlertMessageMap(HostedTagAlertWnd* window)
 	{
-		return hgx();
+		return HostedTagAlertWndMessageMap();
 	}
 
 	[SecuritySafeCritical]
@@ -355,12 +355,12 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetInteropWndRuntimeClass()
 	{
-		return izi();
+		return CWndRuntimeClass();
 	}
 
 	internal unsafe static NativeMessageMap* GetInteropWndMessageMap(InteropWnd* window)
 	{
-		return hiu();
+		return InteropWndMessageMap();
 	}
 
 	[DebuggerStepThrough]
@@ -399,12 +399,12 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetLayoutBuilderRuntimeClass()
 	{
-		return hir();
+		return InteropWndRuntimeClass();
 	}
 
 	internal unsafe static NativeMessageMap* GetLayoutBuilderMessageMap(LayoutBuilderWnd* window)
 	{
-		return hjn();
+		return LayoutBuilderWndMessageMap();
 	}
 
 	[DebuggerStepThrough]
@@ -505,12 +505,12 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetOpenCloudRuntimeClass()
 	{
-		return hir();
+		return InteropWndRuntimeClass();
 	}
 
 	internal unsafe static NativeMessageMap* GetOpenCloudMessageMap(OpenCloudWnd* window)
 	{
-		return hlf();
+		return OpenCloudWndMessageMap();
 	}
 
 	[SecuritySafeCritical]
@@ -634,7 +634,7 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseWorkspaceCommand([In][Out] WorkspaceCommandHandle* command)
 	{
-		hmp(command);
+		ReleaseCommand(command);
 	}
 
 	[SecuritySafeCritical]
@@ -647,7 +647,7 @@ internal partial class Module1
 
 	internal unsafe static long GetScriptingWindowHandle(ScriptingInteropWindow* window)
 	{
-		return him((InteropWindow*)window);
+		return GetInteropWindowHwnd((InteropWindow*)window);
 	}
 
 	[DebuggerStepThrough]
@@ -679,32 +679,32 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseProcessCommand([In][Out] ProcessCommandHandle* command)
 	{
-		hnp(command);
+		ReleaseCommand(command);
 	}
 
 	internal unsafe static void ReleaseApplyCommand([In][Out] ApplyCommandHandle* command)
 	{
-		hnq(command);
+		ReleaseCommand(command);
 	}
 
 	internal unsafe static void ReleaseRunCommand([In][Out] RunCommandHandle* command)
 	{
-		hnr(command);
+		ReleaseCommand(command);
 	}
 
 	internal unsafe static void ReleaseUpdateCommand([In][Out] UpdateCommandHandle* command)
 	{
-		hnu(command);
+		ReleaseCommand(command);
 	}
 
 	internal unsafe static void ReleaseExecuteCommand([In][Out] ExecuteCommandHandle* command)
 	{
-		hnv(command);
+		ReleaseCommand(command);
 	}
 
 	internal unsafe static void ReleaseFinishCommand([In][Out] FinishCommandHandle* command)
 	{
-		hnw(command);
+		ReleaseCommand(command);
 	}
 
 	[SecuritySafeCritical]
@@ -751,12 +751,12 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetServerUploadRuntimeClass()
 	{
-		return hir();
+		return InteropWndRuntimeClass();
 	}
 
 	internal unsafe static NativeMessageMap* GetServerUploadMessageMap(ServerUploadWnd* window)
 	{
-		return hov();
+		return ServerUploadWndMessageMap();
 	}
 
 	[DebuggerStepThrough]
@@ -866,12 +866,12 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetSpecifyRefreshObjectDlgRuntimeClass()
 	{
-		return hir();
+		return InteropWndRuntimeClass();
 	}
 
 	internal unsafe static NativeMessageMap* GetSpecifyRefreshObjectDlgMessageMap(SpecifyRefreshObjectDlgInteropWnd* window)
 	{
-		return hqr();
+		return SpecifyRefreshObjectDlgInteropWndMessageMap();
 	}
 
 	[DebuggerStepThrough]

@@ -18,7 +18,7 @@ internal partial class Module1
     }
 
     internal static unsafe void ClearStdAb( std.ab* value ) {
-        grt(value, true, 0);
+        Tidy(value, true, 0);
     }
 
     internal static unsafe std._Ignore* PassThroughIgnore( std._Ignore* value ) {
@@ -31,7 +31,7 @@ internal partial class Module1
     }
 
     internal static unsafe void FreeNativeHandle( msclr.interop.details.bp* handle ) {
-        ive((void*) *(long*) handle);
+        FreeNativeBlock((void*) *(long*) handle);
     }
 
     [SecuritySafeCritical,
@@ -78,7 +78,7 @@ internal partial class Module1
     }
 
     internal static unsafe long GetCalcInteropHandle( CalcInteropWindow* window ) {
-        return him((InteropWindow*) window);
+        return GetInteropWindowHwnd((InteropWindow*) window);
     }
 
     [SecuritySafeCritical,
@@ -132,31 +132,31 @@ internal partial class Module1
     }
 
     internal static unsafe void ClearStdBn( std.bn* value ) {
-        gub(value);
+        Tidy(value);
     }
 
     internal static unsafe void ClearStdCn( std.cn* value ) {
-        guc(value);
+        Tidy(value);
     }
 
     internal static unsafe void ClearStdCq( std.cq* value ) {
-        guf(value);
+        Tidy(value);
     }
 
     internal static unsafe void ClearStdCr( std.cr* value ) {
-        gug(value);
+        Tidy(value);
     }
 
     internal static unsafe void ClearStdCg( std.cg* value ) {
-        guj(value);
+        Tidy(value);
     }
 
     internal static unsafe void ClearStdCt( std.ct* value ) {
-        guo((std.cz*) value);
+        Tidy((std.cz*) value);
     }
 
     internal static unsafe void ClearStdCz( std.cz* value ) {
-        guo(value);
+        Tidy(value);
     }
 
     internal static unsafe INativeEventHandler* GetNativeEventHandler( InteropWnd* window ) {
@@ -386,11 +386,11 @@ internal partial class Module1
     }
 
     internal static unsafe CRuntimeClass* GetChangeFolderRuntimeClass() {
-        return hir();
+        return InteropWndRuntimeClass();
     }
 
     internal static unsafe NativeMessageMap* GetChangeFolderMessageMap( ChangeFolderWnd* window ) {
-        return gxh();
+        return ChangeFolderWndMessageMap();
     }
 
     [SecuritySafeCritical]
@@ -454,11 +454,11 @@ internal partial class Module1
     }
 
     internal static unsafe CRuntimeClass* GetCloudResetRuntimeClass() {
-        return hir();
+        return InteropWndRuntimeClass();
     }
 
     internal static unsafe NativeMessageMap* GetCloudResetMessageMap( CloudResetPasswordWnd* window ) {
-        return gym();
+        return CloudResetPasswordWndMessageMap();
     }
 
     [DebuggerStepThrough,
@@ -499,11 +499,11 @@ internal partial class Module1
     }
 
     internal static unsafe CRuntimeClass* GetUploadRuntimeClass() {
-        return hir();
+        return InteropWndRuntimeClass();
     }
 
     internal static unsafe NativeMessageMap* GetUploadMessageMap( CumulusUploadWnd* window ) {
-        return gzp();
+        return CumulusUploadWndMessageMap();
     }
 
     [DebuggerStepThrough,
@@ -567,43 +567,43 @@ internal partial class Module1
     }
 
     internal static unsafe CRuntimeClass* GetStillOptionsRuntimeClass() {
-        return hir();
+        return InteropWndRuntimeClass();
     }
 
     internal static unsafe NativeMessageMap* GetStillOptionsMessageMap( CameraStillOptionsInteropWnd* window ) {
-        return hbe();
+        return CameraStillOptionsInteropWndMessageMap();
     }
 
     internal static unsafe CRuntimeClass* GetVideoOptionsRuntimeClass() {
-        return hir();
+        return InteropWndRuntimeClass();
     }
 
     internal static unsafe NativeMessageMap* GetVideoOptionsMessageMap( CameraVideoOptionsInteropWnd* window ) {
-        return hbm();
+        return CameraVideoOptionsInteropWndMessageMap();
     }
 
     internal static unsafe CRuntimeClass* GetMicrophoneOptionsRuntimeClass() {
-        return hir();
+        return InteropWndRuntimeClass();
     }
 
     internal static unsafe NativeMessageMap* GetMicrophoneOptionsMessageMap( MicrophoneOptionsInteropWnd* window ) {
-        return hbu();
+        return MicrophoneOptionsInteropWndMessageMap();
     }
 
     internal static unsafe CRuntimeClass* GetBarCodeOptionsRuntimeClass() {
-        return hir();
+        return InteropWndRuntimeClass();
     }
 
     internal static unsafe NativeMessageMap* GetBarCodeOptionsMessageMap( BarCodeOptionsInteropWnd* window ) {
-        return hcc();
+        return BarCodeOptionsInteropWndMessageMap();
     }
 
     internal static unsafe CRuntimeClass* GetSignatureOptionsRuntimeClass() {
-        return hir();
+        return InteropWndRuntimeClass();
     }
 
     internal static unsafe NativeMessageMap* GetSignatureOptionsMessageMap( SignatureOptionsInteropWnd* window ) {
-        return hck();
+        return SignatureOptionsInteropWndMessageMap();
     }
 
     [DebuggerStepThrough,

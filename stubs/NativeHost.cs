@@ -205,29 +205,29 @@ internal partial class Module1
             block => ((NativeMessageMap*) block)->pBaseMap = baseMap);
     }
 
-    internal static unsafe CRuntimeClass* izi() { return RuntimeClass("CWnd", sizeof(CWnd), null); }
-    internal static unsafe CRuntimeClass* hir() { return RuntimeClass("InteropWnd", sizeof(InteropWnd), izi()); }
+    internal static unsafe CRuntimeClass* CWndRuntimeClass() { return RuntimeClass("CWnd", sizeof(CWnd), null); }
+    internal static unsafe CRuntimeClass* InteropWndRuntimeClass() { return RuntimeClass("InteropWnd", sizeof(InteropWnd), CWndRuntimeClass()); }
 
-    internal static unsafe NativeMessageMap* hiu() { return MessageMap("InteropWnd", null); }
-    internal static unsafe NativeMessageMap* gxh() { return MessageMap("ChangeFolderWnd", hiu()); }
-    internal static unsafe NativeMessageMap* gym() { return MessageMap("CloudResetPasswordWnd", hiu()); }
-    internal static unsafe NativeMessageMap* gzp() { return MessageMap("CumulusUploadWnd", hiu()); }
-    internal static unsafe NativeMessageMap* hbe() { return MessageMap("CameraStillOptionsInteropWnd", hiu()); }
-    internal static unsafe NativeMessageMap* hbm() { return MessageMap("CameraVideoOptionsInteropWnd", hiu()); }
-    internal static unsafe NativeMessageMap* hbu() { return MessageMap("MicrophoneOptionsInteropWnd", hiu()); }
-    internal static unsafe NativeMessageMap* hcc() { return MessageMap("BarCodeOptionsInteropWnd", hiu()); }
-    internal static unsafe NativeMessageMap* hck() { return MessageMap("SignatureOptionsInteropWnd", hiu()); }
-    internal static unsafe NativeMessageMap* hdy() { return MessageMap("DotControlSetupInteropWnd", hiu()); }
-    internal static unsafe NativeMessageMap* hen() { return MessageMap("EARNewPasswordWnd", hiu()); }
-    internal static unsafe NativeMessageMap* hfb() { return MessageMap("EAROpenWnd", hiu()); }
-    internal static unsafe NativeMessageMap* hfv() { return MessageMap("FieldPickerWnd", hiu()); }
-    internal static unsafe NativeMessageMap* hgx() { return MessageMap("HostedTagAlertWnd", hiu()); }
-    internal static unsafe NativeMessageMap* hjn() { return MessageMap("LayoutBuilderWnd", hiu()); }
-    internal static unsafe NativeMessageMap* hlf() { return MessageMap("OpenCloudWnd", hiu()); }
-    internal static unsafe NativeMessageMap* hov() { return MessageMap("ServerUploadWnd", hiu()); }
-    internal static unsafe NativeMessageMap* hqr() { return MessageMap("SpecifyRefreshObjectDlgInteropWnd", hiu()); }
+    internal static unsafe NativeMessageMap* InteropWndMessageMap() { return MessageMap("InteropWnd", null); }
+    internal static unsafe NativeMessageMap* ChangeFolderWndMessageMap() { return MessageMap("ChangeFolderWnd", InteropWndMessageMap()); }
+    internal static unsafe NativeMessageMap* CloudResetPasswordWndMessageMap() { return MessageMap("CloudResetPasswordWnd", InteropWndMessageMap()); }
+    internal static unsafe NativeMessageMap* CumulusUploadWndMessageMap() { return MessageMap("CumulusUploadWnd", InteropWndMessageMap()); }
+    internal static unsafe NativeMessageMap* CameraStillOptionsInteropWndMessageMap() { return MessageMap("CameraStillOptionsInteropWnd", InteropWndMessageMap()); }
+    internal static unsafe NativeMessageMap* CameraVideoOptionsInteropWndMessageMap() { return MessageMap("CameraVideoOptionsInteropWnd", InteropWndMessageMap()); }
+    internal static unsafe NativeMessageMap* MicrophoneOptionsInteropWndMessageMap() { return MessageMap("MicrophoneOptionsInteropWnd", InteropWndMessageMap()); }
+    internal static unsafe NativeMessageMap* BarCodeOptionsInteropWndMessageMap() { return MessageMap("BarCodeOptionsInteropWnd", InteropWndMessageMap()); }
+    internal static unsafe NativeMessageMap* SignatureOptionsInteropWndMessageMap() { return MessageMap("SignatureOptionsInteropWnd", InteropWndMessageMap()); }
+    internal static unsafe NativeMessageMap* DotControlSetupInteropWndMessageMap() { return MessageMap("DotControlSetupInteropWnd", InteropWndMessageMap()); }
+    internal static unsafe NativeMessageMap* EARNewPasswordWndMessageMap() { return MessageMap("EARNewPasswordWnd", InteropWndMessageMap()); }
+    internal static unsafe NativeMessageMap* EAROpenWndMessageMap() { return MessageMap("EAROpenWnd", InteropWndMessageMap()); }
+    internal static unsafe NativeMessageMap* FieldPickerWndMessageMap() { return MessageMap("FieldPickerWnd", InteropWndMessageMap()); }
+    internal static unsafe NativeMessageMap* HostedTagAlertWndMessageMap() { return MessageMap("HostedTagAlertWnd", InteropWndMessageMap()); }
+    internal static unsafe NativeMessageMap* LayoutBuilderWndMessageMap() { return MessageMap("LayoutBuilderWnd", InteropWndMessageMap()); }
+    internal static unsafe NativeMessageMap* OpenCloudWndMessageMap() { return MessageMap("OpenCloudWnd", InteropWndMessageMap()); }
+    internal static unsafe NativeMessageMap* ServerUploadWndMessageMap() { return MessageMap("ServerUploadWnd", InteropWndMessageMap()); }
+    internal static unsafe NativeMessageMap* SpecifyRefreshObjectDlgInteropWndMessageMap() { return MessageMap("SpecifyRefreshObjectDlgInteropWnd", InteropWndMessageMap()); }
 
-    internal static unsafe long him( InteropWindow* window ) { return (long) window->m_hWnd; }
+    internal static unsafe long GetInteropWindowHwnd( InteropWindow* window ) { return (long) window->m_hWnd; }
 
     // Frees a native block and clears the pointer that held it.
     private static unsafe void FreeNative( void** block ) {
@@ -235,27 +235,27 @@ internal partial class Module1
         *block = null;
     }
 
-    internal static unsafe void ive( void* native ) { Marshal.FreeHGlobal((IntPtr) native); }
+    internal static unsafe void FreeNativeBlock( void* native ) { Marshal.FreeHGlobal((IntPtr) native); }
 
-    internal static unsafe void hmp( WorkspaceCommandHandle* command ) { FreeNative(&command->command); }
-    internal static unsafe void hnp( ProcessCommandHandle* command ) { FreeNative(&command->command); }
-    internal static unsafe void hnq( ApplyCommandHandle* command ) { FreeNative(&command->command); }
-    internal static unsafe void hnr( RunCommandHandle* command ) { FreeNative(&command->command); }
-    internal static unsafe void hnu( UpdateCommandHandle* command ) { FreeNative(&command->command); }
-    internal static unsafe void hnv( ExecuteCommandHandle* command ) { FreeNative(&command->command); }
-    internal static unsafe void hnw( FinishCommandHandle* command ) { FreeNative(&command->command); }
+    internal static unsafe void ReleaseCommand( WorkspaceCommandHandle* command ) { FreeNative(&command->command); }
+    internal static unsafe void ReleaseCommand( ProcessCommandHandle* command ) { FreeNative(&command->command); }
+    internal static unsafe void ReleaseCommand( ApplyCommandHandle* command ) { FreeNative(&command->command); }
+    internal static unsafe void ReleaseCommand( RunCommandHandle* command ) { FreeNative(&command->command); }
+    internal static unsafe void ReleaseCommand( UpdateCommandHandle* command ) { FreeNative(&command->command); }
+    internal static unsafe void ReleaseCommand( ExecuteCommandHandle* command ) { FreeNative(&command->command); }
+    internal static unsafe void ReleaseCommand( FinishCommandHandle* command ) { FreeNative(&command->command); }
 
     // std::string's tidy: drops the buffer when it was built, and sets the new size.
-    internal static unsafe void grt( std.ab* value, bool built, int newSize ) {
+    internal static unsafe void Tidy( std.ab* value, bool built, int newSize ) {
         if (built && value->data != null)
             FreeNative(&value->data);
         value->size = newSize;
     }
 
-    internal static unsafe void gub( std.bn* value ) { FreeNative(&value->data); value->size = 0; }
-    internal static unsafe void guc( std.cn* value ) { FreeNative(&value->data); value->size = 0; }
-    internal static unsafe void guf( std.cq* value ) { FreeNative(&value->data); value->size = 0; }
-    internal static unsafe void gug( std.cr* value ) { FreeNative(&value->data); value->size = 0; }
-    internal static unsafe void guj( std.cg* value ) { FreeNative(&value->data); value->size = 0; }
-    internal static unsafe void guo( std.cz* value ) { FreeNative(&value->data); value->size = 0; }
+    internal static unsafe void Tidy( std.bn* value ) { FreeNative(&value->data); value->size = 0; }
+    internal static unsafe void Tidy( std.cn* value ) { FreeNative(&value->data); value->size = 0; }
+    internal static unsafe void Tidy( std.cq* value ) { FreeNative(&value->data); value->size = 0; }
+    internal static unsafe void Tidy( std.cr* value ) { FreeNative(&value->data); value->size = 0; }
+    internal static unsafe void Tidy( std.cg* value ) { FreeNative(&value->data); value->size = 0; }
+    internal static unsafe void Tidy( std.cz* value ) { FreeNative(&value->data); value->size = 0; }
 }
