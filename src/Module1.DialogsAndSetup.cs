@@ -347,8 +347,7 @@ internal partial class Module1
 		if (msg == 135)
 		{
 			handled = true;
-			IntPtr result = new IntPtr(135);
-			return result;
+			return new IntPtr(135);
 		}
 		return new IntPtr(0);
 	}
@@ -451,7 +450,6 @@ internal partial class Module1
 
 	internal static void RegisterGlobalHandlers()
 	{
-		System.Windows.Application current = System.Windows.Application.Current;
 		GlobalEventHandler.RegisterHandlers();
 	}
 
@@ -553,8 +551,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool QueryScriptingWindow(ScriptingInteropWindow* window)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	[SecuritySafeCritical]
