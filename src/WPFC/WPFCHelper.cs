@@ -71,7 +71,7 @@ namespace WPFC
 
     public static class WPFCHelper
     {
-        private const int IMAGE_TYPE_BITMAP = 2; // WPFCTag image type
+        internal const int IMAGE_TYPE_BITMAP = 2; // WPFCTag image type
         private const uint LR_CREATEDIBSECTION = 0x2000;
         private const int LOGPIXELSX = 88;
 

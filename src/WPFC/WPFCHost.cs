@@ -55,19 +55,19 @@ public class WPFCTextBox : System.Windows.Controls.TextBox
 
 	public static unsafe void OnTextChanged(object sender, TextChangedEventArgs e)
 	{
-		TextBox wndButton = sender as TextBox;
-		System.Diagnostics.Debug.Assert(wndButton != null);
+		TextBox textBox = sender as TextBox;
+		System.Diagnostics.Debug.Assert(textBox != null);
 		// focus changed for the TextBox will bubble to the window while sometimes (the MFC not allow change the focus), need give it back after DispatchMessage
-		bool bFocusTextBox = (Keyboard.FocusedElement as TextBox) == wndButton;
-		(WPFCHelper.GetWindow(wndButton) as WPFCWindow).DispatchMessage(
+		bool bFocusTextBox = (Keyboard.FocusedElement as TextBox) == textBox;
+		(WPFCHelper.GetWindow(textBox) as WPFCWindow).DispatchMessage(
 			(uint)WM.COMMAND,
-			(uint)(ushort)WPFCHelper.GetObjectID(wndButton) | (uint)CLASSES.CEdit.NotifyEvent.EN_CHANGE << 16,
-			WPFCHelper.GetObjectHwnd(wndButton),
+			(uint)(ushort)WPFCHelper.GetObjectID(textBox) | (uint)CLASSES.CEdit.NotifyEvent.EN_CHANGE << 16,
+			WPFCHelper.GetObjectHwnd(textBox),
 			false,
 			sender);
 		if (bFocusTextBox == true)
 		{
-			Keyboard.Focus(wndButton as IInputElement);// put the focus back
+			Keyboard.Focus(textBox);// put the focus back
 		}
 	}
 
@@ -135,12 +135,12 @@ public class WPFCTextBox : System.Windows.Controls.TextBox
 	/// </summary>
 	public static unsafe void OnPasswordChanged(object sender, RoutedEventArgs e)
 	{
-		PasswordBox wndButton = sender as PasswordBox;
-		System.Diagnostics.Debug.Assert(wndButton != null);
-		(WPFCHelper.GetWindow(wndButton) as WPFCWindow).DispatchMessage(
+		PasswordBox passwordBox = sender as PasswordBox;
+		System.Diagnostics.Debug.Assert(passwordBox != null);
+		(WPFCHelper.GetWindow(passwordBox) as WPFCWindow).DispatchMessage(
 			(uint)WM.COMMAND,
-			(uint)(ushort)WPFCHelper.GetObjectID(wndButton) | (uint)CLASSES.CEdit.NotifyEvent.EN_CHANGE << 16,
-			WPFCHelper.GetObjectHwnd(wndButton),
+			(uint)(ushort)WPFCHelper.GetObjectID(passwordBox) | (uint)CLASSES.CEdit.NotifyEvent.EN_CHANGE << 16,
+			WPFCHelper.GetObjectHwnd(passwordBox),
 			false,
 			sender);
 	}
@@ -175,7 +175,7 @@ public class WPFCTextBox : System.Windows.Controls.TextBox
 				tag = new WPFCTag();
 				imgCapsLock.Tag = tag;
 			}
-			tag.SetImageType(2); // bitmap
+			tag.SetImageType(WPFCHelper.IMAGE_TYPE_BITMAP);
 			tag.SetImageID(17102); // IDB_CAPITALON
 
 			WPFCHelper.SetImageObjectWithImage(imgCapsLock);
@@ -246,8 +246,8 @@ public class WPFCTextBox : System.Windows.Controls.TextBox
 
 	private static unsafe bool NoHideSelection(TextBox tb)
 	{
-		WPFCEditCtl* pWndButton = (WPFCEditCtl*)CWnd.FromHandle(WPFCHelper.GetObjectHwnd(tb));
-		if(pWndButton != null && (((CWnd*)pWndButton)->GetStyle() & 256u) != 0u) // ES_NOHIDESEL
+		WPFCEditCtl* pWndEdit = (WPFCEditCtl*)CWnd.FromHandle(WPFCHelper.GetObjectHwnd(tb));
+		if(pWndEdit != null && (((CWnd*)pWndEdit)->GetStyle() & 256u) != 0u) // ES_NOHIDESEL
 		{
 			return true; // no hide selection
 		}
@@ -433,9 +433,7 @@ public partial class WPFCControlHwndHost : WPFCHwndHost
 
 	protected override bool TranslateAcceleratorCore(ref System.Windows.Interop.MSG msg, ModifierKeys modifiers)
 	{
-		bool handled = false;
-
-		return handled;
+		return false;
 	}
 	// -------------------------------------------------------------------------
 

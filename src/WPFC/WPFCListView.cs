@@ -142,7 +142,7 @@ namespace WPFC
                 ListViewItem lvitem= e.OriginalSource.FindJustVisualParent<ListViewItem>();
                 if (lvitem != null)
                 {
-                    ListView lview = WPFCHelper.FindVisualParent<ListView>(lvitem) as ListView;
+                    ListView lview = WPFCHelper.FindVisualParent<ListView>(lvitem);
                     if (lview.SelectionMode == SelectionMode.Extended && lview.SelectedItems.Count > 1)
                     {
                         OnMouseLeftButtonDownImage(sender, e);
@@ -190,7 +190,7 @@ namespace WPFC
             if (lview != null && lview.GetObjectCWnd() != null)
             {
                 Size o = e.NewSize;
-                long lParam = ((long)(((ushort)(((uint)(ulong)o.Width) & 0xffff)) | ((uint)((ushort)(((uint)(ulong)o.Height) & 0xffff))) << 16));
+                long lParam = (ushort)(ulong)o.Width | (long)(ushort)(ulong)o.Height << 16;
                 WPFCLibNet.SendMessageW(WPFCHelper.GetObjectHwnd(sender), WM_SIZE, 0, lParam);
             }
         }
@@ -217,7 +217,7 @@ namespace WPFC
                     CWnd* hWnd = listView.GetObjectCWnd();
                     if (hWnd != null)
                     {
-                        for (end = bottom + (int)i; i <= end; i++)
+                        for (end = bottom + i; i <= end; i++)
                         {
                             ((WPFCListCtrl*)hWnd)->EnsureVisible(i);
                         }
@@ -277,7 +277,7 @@ namespace WPFC
         private static bool ClickOnColumnHeader(MouseButtonEventArgs e)
         {
             var obj = e.OriginalSource;
-            return WPFCHelper.FindVisualParent<GridViewColumnHeader>(obj as DependencyObject) != null ? true : false;
+            return WPFCHelper.FindVisualParent<GridViewColumnHeader>(obj as DependencyObject) != null;
         }
 
         /// <summary>

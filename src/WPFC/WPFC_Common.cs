@@ -293,7 +293,7 @@ namespace WPFC
         {
             int originalRowIdx = GetDisplayRowIndex(mListView, nRow, nCol);
             var item = (originalRowIdx == nRow ? this : mListView.Items[originalRowIdx] as ListViewRowData);
-            return item.IsItemInGray(originalRowIdx, nCol) ? false : true;
+            return !item.IsItemInGray(originalRowIdx, nCol);
         }
 
         /// <summary>
