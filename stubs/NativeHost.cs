@@ -231,7 +231,7 @@ internal partial class Module1
 
     // Frees a native block and clears the pointer that held it.
     private static unsafe void FreeNative( void** block ) {
-        Marshal.FreeHGlobal((IntPtr) (*block));
+        FreeNativeBlock(*block);
         *block = null;
     }
 
