@@ -9,7 +9,7 @@ namespace WPFC
     public class WPFCListBox : ListBox
     {
         private const uint WM_COMMAND = 0x0111;
-        private const uint LBN_SELCHANGE = 1;
+        internal const uint LBN_SELCHANGE = 1;
         private const uint LBN_DBLCLK = 2;
 
         public WPFCListBox()

@@ -15,7 +15,6 @@ namespace WPFC
     public partial class WPFCListView : ListView
     {
         private const uint WM_SIZE = 0x0005;
-        private const uint LBN_SELCHANGE = 1;
 
         public WPFCListView()
             : base()
@@ -75,7 +74,7 @@ namespace WPFC
         /// </summary>
         public unsafe static void OnSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            (WPFCHelper.GetWindow(sender) as WPFCWindow).DispatchMessage((uint)WM.COMMAND, (uint)(ushort)WPFCHelper.GetObjectID(sender) | (LBN_SELCHANGE << 16), WPFCHelper.GetObjectHwnd(sender), false, sender);
+            (WPFCHelper.GetWindow(sender) as WPFCWindow).DispatchMessage((uint)WM.COMMAND, (uint)(ushort)WPFCHelper.GetObjectID(sender) | (WPFCListBox.LBN_SELCHANGE << 16), WPFCHelper.GetObjectHwnd(sender), false, sender);
         }
 
         /// <summary>
